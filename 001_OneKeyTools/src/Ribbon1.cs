@@ -13,6 +13,84 @@ namespace OneKeyTools
     public partial class Ribbon1 : Microsoft.Office.Tools.Ribbon.RibbonBase
     {
         private OK_About aboutForm = null;
+        private Microsoft.Office.Interop.PowerPoint.Application app;
+        private System.Drawing.Bitmap bmp2;
+
+        /// <summary>
+        /// RGB (each 0–255) to HSL packed as h + s*256 + l*65536, with h, s and l each on 0–255.
+        /// </summary>
+        private int Rgb2Hsl(int r, int g, int b)
+        {
+            double R = r / 255.0, G = g / 255.0, B = b / 255.0;
+            double max = Math.Max(R, Math.Max(G, B)), min = Math.Min(R, Math.Min(G, B));
+            double h = 0, s = 0, l = (max + min) / 2;
+            if (max != min)
+            {
+                double d = max - min;
+                s = l > 0.5 ? d / (2 - max - min) : d / (max + min);
+                if (max == R) h = (G - B) / d + (G < B ? 6 : 0);
+                else if (max == G) h = (B - R) / d + 2;
+                else h = (R - G) / d + 4;
+                h /= 6;
+            }
+            return (int)Math.Round(h * 255) + (int)Math.Round(s * 255) * 256 + (int)Math.Round(l * 255) * 65536;
+        }
+
+        /// <summary>
+        /// HSL (each 0–255) to the packed colour r + g*256 + b*65536; l 255 is white whatever the hue.
+        /// </summary>
+        private int Hsl2Rgb(int h, int s, int l)
+        {
+            double H = h / 255.0, S = s / 255.0, L = l / 255.0;
+            double r = L, g = L, b = L;
+            if (S != 0)
+            {
+                double q = L < 0.5 ? L * (1 + S) : L + S - L * S, p = 2 * L - q;
+                r = HueToRgb(p, q, H + 1.0 / 3);
+                g = HueToRgb(p, q, H);
+                b = HueToRgb(p, q, H - 1.0 / 3);
+            }
+            return (int)Math.Round(r * 255) + (int)Math.Round(g * 255) * 256 + (int)Math.Round(b * 255) * 65536;
+        }
+
+        private static double HueToRgb(double p, double q, double t)
+        {
+            if (t < 0) t += 1;
+            if (t > 1) t -= 1;
+            if (t < 1.0 / 6) return p + (q - p) * 6 * t;
+            if (t < 0.5) return q;
+            if (t < 2.0 / 3) return p + (q - p) * (2.0 / 3 - t) * 6;
+            return p;
+        }
+
+        /// <summary>
+        /// Shows or hides tab1 and saves the tab1 setting; the label says what the next click does.
+        /// </summary>
+        private void button247_Click(object sender, RibbonControlEventArgs e)
+        {
+            if (this.tab1.Visible)
+            {
+                this.tab1.Visible = false;
+                Properties.Settings.Default.tab1 = 0;
+                this.button247.Label = "显示主卡";
+            }
+            else
+            {
+                this.tab1.Visible = true;
+                Properties.Settings.Default.tab1 = 1;
+                this.button247.Label = "隐藏主卡";
+            }
+            Properties.Settings.Default.Save();
+        }
+
+        /// <summary>
+        /// The "替换" option: its checked state is saved to the Replace setting that Load reads.
+        /// </summary>
+        private void checkBox1_Click(object sender, RibbonControlEventArgs e)
+        {
+            Properties.Settings.Default.Replace = this.checkBox1.Checked ? 1 : 0;
+            Properties.Settings.Default.Save();
+        }
 
         /// <summary>
         /// At load, the saved settings pick which groups, menus and tabs are visible. A value of 0
