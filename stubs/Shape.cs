@@ -143,11 +143,22 @@ namespace Microsoft.Office.Interop.PowerPoint
             Slide.Application.ActiveWindow.Selection.SelectShape(this, Replace != MsoTriState.msoFalse);
         }
 
+        /// <summary>As in PowerPoint, a group left with one item gives way to that item, and one
+        /// left with none goes.</summary>
         public void Delete()
         {
-            if (ParentGroup != null) ParentGroup.Children.Remove(this);
+            Shape group = ParentGroup;
+            if (group != null) group.Children.Remove(this);
             else Slide.Shapes.List.Remove(this);
             deleted = true;
+            if (group == null || group.Children.Count > 1) return;
+            if (group.Children.Count == 0) { group.Delete(); return; }
+            List<Shape> owner = group.ParentGroup != null ? group.ParentGroup.Children : Slide.Shapes.List;
+            Shape last = group.Children[0];
+            last.ParentGroup = group.ParentGroup;
+            owner[owner.IndexOf(group)] = last;
+            group.Children.Clear();
+            group.deleted = true;
         }
 
         /// <summary>Keeps a copy as the clipboard's content and, as PowerPoint does, puts

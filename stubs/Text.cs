@@ -28,6 +28,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         public List<CharFormat> Formats = new List<CharFormat>();
         /// <summary>The format new text takes when the frame is empty.</summary>
         public CharFormat Empty = new CharFormat();
+        public PpAutoSize AutoSize;
 
         public CharFormat FormatAt(int index)
         {
@@ -46,7 +47,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 
         public TextStore Clone()
         {
-            return new TextStore { Text = Text, Formats = Formats.Select(f => f.Clone()).ToList(), Empty = Empty.Clone() };
+            return new TextStore { Text = Text, Formats = Formats.Select(f => f.Clone()).ToList(), Empty = Empty.Clone(), AutoSize = AutoSize };
         }
     }
 
@@ -54,7 +55,7 @@ namespace Microsoft.Office.Interop.PowerPoint
     {
         private readonly TextStore store;
         public TextFrame(TextStore store) { this.store = store; }
-        public PpAutoSize AutoSize { get; set; }
+        public PpAutoSize AutoSize { get { return store.AutoSize; } set { store.AutoSize = value; } }
         public MsoTriState HasText { get { return store.Text.Length > 0 ? MsoTriState.msoTrue : MsoTriState.msoFalse; } }
         public TextRange TextRange { get { return new TextRange(store, 0, store.Text.Length); } }
         public void DeleteText() { store.Replace(0, store.Text.Length, ""); }
