@@ -463,7 +463,7 @@ namespace Microsoft.Office.Interop.PowerPoint
     {
         public Shape Shape { get; internal set; }
         public MsoAnimEffect EffectType { get; internal set; }
-        internal MsoAnimTriggerType Trigger;
+        internal MsoAnimTriggerType Trigger { get { return Timing.TriggerType; } set { Timing.TriggerType = value; } }
         public MsoTriState Exit { get; set; } = MsoTriState.msoFalse;
         public Timing Timing { get; } = new Timing();
     }

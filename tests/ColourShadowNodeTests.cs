@@ -1,0 +1,254 @@
+using System;
+using System.Linq;
+using Microsoft.Office.Core;
+using Xunit;
+using PowerPoint = Microsoft.Office.Interop.PowerPoint;
+
+namespace OneKeyTools.Tests
+{
+    public class ColourShadowNodeTests
+    {
+        private static AddInHost Host(params string[] lines) { return new AddInHost(new[] { "slide" }.Concat(lines).ToArray()); }
+
+        private static string Sel(params string[] names) { return "selection type=shapes slide=1" + string.Concat(names.Select(n => " shapes=\"" + n + "\"")); }
+
+        private static string[] Boxes(string attr, params string[] colours)
+        {
+            return colours.Select((c, i) => "shape name=\"S" + (i + 1) + "\" left=" + (60 * i) + " " + string.Format(attr, c)).ToArray();
+        }
+
+        private static string[] Names(int n) { return Enumerable.Range(1, n).Select(i => "S" + i).ToArray(); }
+
+        /// <summary>HSL (each 0–255) to R + G*256 + B*65536, by the usual HSL rules.</summary>
+        private static int Hsl(int h, int s, int l)
+        {
+            double H = h / 255.0, S = s / 255.0, L = l / 255.0, q = L < 0.5 ? L * (1 + S) : L + S - L * S, p = 2 * L - q;
+            Func<double, int> c = t =>
+            {
+                t = t < 0 ? t + 1 : t > 1 ? t - 1 : t;
+                return (int)Math.Round(255 * (S == 0 ? L : t < 1 / 6.0 ? p + (q - p) * 6 * t : t < 0.5 ? q : t < 2 / 3.0 ? p + (q - p) * (2 / 3.0 - t) * 6 : p));
+            };
+            return c(H + 1 / 3.0) + c(H) * 256 + c(H - 1 / 3.0) * 65536;
+        }
+
+        private static int Rgb(string hex) { int v = Convert.ToInt32(hex, 16); return (v >> 16) + (v & 0xFF00) + ((v & 0xFF) << 16); }
+
+        private static int[] Fills(System.Collections.IEnumerable r) { return r.Cast<PowerPoint.Shape>().Select(s => s.Fill.ForeColor.RGB).ToArray(); }
+
+        private static int[] Chars(PowerPoint.Shape s)
+        {
+            PowerPoint.TextRange t = s.TextFrame.TextRange;
+            return Enumerable.Range(1, t.Text.Length).Select(i => t.Characters(i).Font.Color.RGB).ToArray();
+        }
+
+        /// <summary>The first and last colours kept, the middle ones with the first's hue and S (or L) and the given L (or S).</summary>
+        private static int[] Expect(string first, string last, int h, int kept, int[] values, bool light)
+        {
+            return new[] { Rgb(first) }.Concat(values.Select(v => light ? Hsl(h, kept, v) : Hsl(h, v, kept))).Concat(new[] { Rgb(last) }).ToArray();
+        }
+
+        [Fact]
+        public void Button41SpreadsSaturationOverTextFillsLinesAndGroupItems()
+        {
+            // #996666 is H0 S51 L128, #CC3333 H0 S153 L128, #9A6565 H0 S53 L128.
+            AddInHost text = Host("shape type=textbox name=\"T\"", "text \"A\" color=#996666", "text \"BCD\"", "text \"E\" color=#CC3333",
+                "selection type=text slide=1 shapes=\"T\" start=1 length=5");
+            text.Click("button41");
+            Assert.Equal(Expect("996666", "CC3333", 0, 128, new[] { 76, 101, 126 }, false), Chars(text.Shape("T")));
+
+            AddInHost fills = Host(Boxes("fill=#{0}", "996666", "000000", "000000", "000000", "000000", "9A6565").Concat(new[] { Sel(Names(6)) }).ToArray());
+            fills.Click("button41");
+            Assert.Equal(Expect("996666", "9A6565", 0, 128, new[] { 51, 52, 52, 51 }, false), Fills(fills.App.ActiveWindow.Selection.ShapeRange));
+
+            AddInHost lines = Host(Boxes("type=line line=#{0}", "996666", "000000", "CC3333").Concat(new[] { Sel(Names(3)) }).ToArray());
+            lines.Click("button41");
+            Assert.Equal(Hsl(0, 102, 128), lines.Shape("S2").Line.ForeColor.RGB);
+
+            AddInHost group = Host(new[] { "group name=\"G\"" }.Concat(Boxes("fill=#{0}", "996666", "000000", "000000", "CC3333")).Concat(new[] { "end", Sel("G") }).ToArray());
+            group.Click("button41");
+            Assert.Equal(Expect("996666", "CC3333", 0, 128, new[] { 85, 119 }, false), Fills(group.Shape("G").GroupItems));
+        }
+
+        [Fact]
+        public void Button42SpreadsLightnessOverTextFillsOutlinesAndGroupItems()
+        {
+            // #FF0000 is H0 S255 L128, #FF0404 H0 S255 L130, #FFCCCC H0 S255 L230.
+            AddInHost text = Host("shape type=textbox name=\"T\"", "text \"A\" color=#FF0000", "text \"BCDE\"", "text \"F\" color=#FF0404", Sel("T"));
+            text.Click("button42");
+            Assert.Equal(Expect("FF0000", "FF0404", 0, 255, new[] { 128, 129, 129, 128 }, true), Chars(text.Shape("T")));
+
+            AddInHost fills = Host(Boxes("fill=#{0}", "FF0000", "00FF00", "00FF00", "FFCCCC").Concat(new[] { Sel(Names(4)) }).ToArray());
+            fills.Click("button42");
+            Assert.Equal(Expect("FF0000", "FFCCCC", 0, 255, new[] { 162, 196 }, true), Fills(fills.App.ActiveWindow.Selection.ShapeRange));
+
+            AddInHost outlines = Host(Boxes("fill=none line=#{0}", "FF0000", "000000", "FFCCCC").Concat(new[] { Sel(Names(3)) }).ToArray());
+            outlines.Click("button42");
+            Assert.Equal(Hsl(0, 255, 179), outlines.Shape("S2").Line.ForeColor.RGB);
+            Assert.Equal(MsoTriState.msoFalse, outlines.Shape("S2").Fill.Visible);
+
+            AddInHost group = Host(new[] { "group name=\"G\"" }.Concat(Boxes("fill=#{0}", "FF0404", "000000", "000000", "000000", "FF0000")).Concat(new[] { "end", Sel("G") }).ToArray());
+            group.Click("button42");
+            Assert.Equal(Expect("FF0404", "FF0000", 0, 255, new[] { 130, 129, 129 }, true), Fills(group.Shape("G").GroupItems));
+        }
+
+        [Fact]
+        public void Buttons41And42ShowUsageOnEmptySelectionAndStopOnEqualEnds()
+        {
+            string usage = "支持的情形有：" + Environment.NewLine + "1.选中至少3个纯色形状，且第1个形状不能是组合" + Environment.NewLine + "2.只选中一个组合，且组合内有三个形状"
+                + Environment.NewLine + "3.选中一个组合内三个以上形状" + Environment.NewLine + "4.选中文字";
+            AddInHost empty = Host();
+            Assert.Equal(new[] { usage, usage }, empty.Click("button41").Concat(empty.Click("button42")));
+
+            AddInHost equal = Host(Boxes("fill=#{0}", "FF0000", "000000", "00FF00").Concat(new[] { Sel(Names(3)) }).ToArray());
+            Assert.Equal(new[] { "所选的第一个和最后一个颜色的H值相同，不能进行H补色" }, equal.Click("button41"));
+            Assert.Equal(new[] { "所选的第一个和最后一个颜色的L值相同，不能进行L补色" }, equal.Click("button42"));
+            Assert.Equal(0, equal.Shape("S2").Fill.ForeColor.RGB);
+        }
+
+        private static string[] Guides(AddInHost h, int slide = 1)
+        {
+            return h.Slide(slide).Shapes.Cast<PowerPoint.Shape>().Where(s => s.Name == "line01").Select(s => string.Join(",", s.Left, s.Top, s.Width, s.Height,
+                s.Line.ForeColor.RGB.ToString("X6"), s.Line.DashStyle == MsoLineDashStyle.msoLineDash ? "dash" : "solid")).ToArray();
+        }
+
+        [Fact]
+        public void Button86DrawsVerticalThirdsOfSlideFirstShapeOrEachSlide()
+        {
+            AddInHost none = Host();
+            none.Click("button86");
+            Assert.Equal(new[] { "320,0,0,540,000000,dash", "640,0,0,540,000000,dash" }, Guides(none));
+
+            AddInHost light = Host("shape name=\"A\" left=100 top=50 width=300 height=90 fill=#FFFFCC", "shape name=\"B\" fill=#000000", Sel("A", "B"));
+            light.Click("button86");
+            Assert.Equal(new[] { "200,50,0,90,000000,dash", "300,50,0,90,000000,dash" }, Guides(light));
+
+            AddInHost line = new AddInHost("slide background=#FFFFFF", "shape type=line name=\"L\" left=30 top=60 width=90 height=0 line=#000000", Sel("L"));
+            line.Click("button86");
+            Assert.Equal(new[] { "60,60,0,0,000000,dash", "90,60,0,0,000000,dash" }, Guides(line));
+
+            AddInHost slides = new AddInHost("slide background=#FFFFFF", "slide background=#202020", "selection type=slides slides=1,2");
+            slides.Click("button86");
+            Assert.Equal(new[] { "320,0,0,540,000000,dash", "640,0,0,540,000000,dash" }, Guides(slides, 1));
+            Assert.Equal(new[] { "320,0,0,540,FFFFFF,dash", "640,0,0,540,FFFFFF,dash" }, Guides(slides, 2));
+        }
+
+        [Fact]
+        public void Button87DrawsHorizontalThirdsOfSlideFirstShapeOrEachSlide()
+        {
+            AddInHost none = new AddInHost("slide background=#000080");
+            none.Click("button87");
+            Assert.Equal(new[] { "0,180,960,0,FFFFFF,dash", "0,360,960,0,FFFFFF,dash" }, Guides(none));
+
+            AddInHost dark = Host("shape name=\"A\" left=100 top=50 width=300 height=90 fill=#4472C4", Sel("A"));
+            dark.Click("button87");
+            Assert.Equal(new[] { "100,80,300,0,FFFFFF,dash", "100,110,300,0,FFFFFF,dash" }, Guides(dark));
+
+            AddInHost slides = new AddInHost("slide background=#202020", "slide background=#FFFFFF", "selection type=slides slides=2");
+            slides.Click("button87");
+            Assert.Empty(Guides(slides, 1));
+            Assert.Equal(new[] { "0,180,960,0,000000,dash", "0,360,960,0,000000,dash" }, Guides(slides, 2));
+        }
+
+        private static PowerPoint.Shape[] Pictures(AddInHost h) { return h.Slide().Shapes.Cast<PowerPoint.Shape>().Where(s => s.Type == MsoShapeType.msoPicture).ToArray(); }
+
+        private static void Near(float[] expected, params float[] actual)
+        {
+            Assert.Equal(expected.Length, actual.Length);
+            for (int i = 0; i < expected.Length; i++) Assert.Equal(expected[i], actual[i], 3);
+        }
+
+        private static float[] Placed(PowerPoint.Shape p)
+        {
+            PowerPoint.PictureFormat c = p.PictureFormat;
+            return new[] { p.Left, p.Top, c.CropLeft, c.CropTop, c.CropRight, c.CropBottom };
+        }
+
+        [Fact]
+        public void Button75PutsCroppedRoundedShadowPictureRightOfEachShape()
+        {
+            AddInHost host = Host("shape name=\"S\" left=100 top=100 width=60 height=60 fill=#4472C4", "shape name=\"W\" left=300 top=100 width=90 height=60 fill=#4472C4",
+                "shape name=\"R\" left=500 top=300 width=90 height=60 rotation=90 fill=#4472C4", Sel("S", "W", "R"));
+            Assert.Equal(new[] { "所选图形中有 1 个图形旋转角度不为0，可以手动裁剪图片以达到最佳长阴影效果" }, host.Click("button75"));
+            PowerPoint.Shape[] pictures = Pictures(host);
+            Assert.Equal(3, pictures.Length);
+            Near(new[] { 160f, 100, -18, -18, -20, -20 }, Placed(pictures[0]));
+            Near(new[] { 390f, 100, -27, -45, -30, -45 }, Placed(pictures[1]));
+            Near(new[] { 590f, 300, -5, -18, -35, 10 }, Placed(pictures[2]));
+            foreach (PowerPoint.Shape p in pictures)
+            {
+                Assert.Equal(MsoAutoShapeType.msoShapeRoundedRectangle, p.AutoShapeType);
+                Assert.Equal(0xF2F2F2, p.Fill.ForeColor.RGB);
+                Assert.Equal(MsoTriState.msoTrue, p.Fill.Visible);
+            }
+            foreach (string name in new[] { "S", "W", "R" })
+            {
+                Assert.Equal(MsoTriState.msoFalse, host.Shape(name).ThreeD.Visible);
+                Assert.Equal(1500f, host.Shape(name).ThreeD.Depth);
+            }
+        }
+
+        [Fact]
+        public void Button76PutsShadowPictureOfTextRightOfEachBoxAndDeletesDuplicate()
+        {
+            AddInHost host = Host("shape type=textbox name=\"T\" left=300 top=50 width=120 height=40 fill=#FF0000", "text \"Hi\"",
+                "shape type=textbox name=\"U\" left=100 top=300 width=100 height=40 rotation=90 fill=#00FF00", "text \"Yo\"", Sel("T", "U"));
+            Assert.Equal(new[] { "所选图形中有 1 个图形旋转角度不为0，可以手动裁剪图片以达到最佳长阴影效果" }, host.Click("button76"));
+            Assert.Equal(new[] { "T", "U" }, host.Slide().Shapes.Cast<PowerPoint.Shape>().Take(2).Select(s => s.Name));
+            PowerPoint.Shape[] pictures = Pictures(host);
+            Assert.Equal(4, host.Slide().Shapes.Count);
+            Near(new[] { 420f, 50, 0, 0, 0, 0 }, Placed(pictures[0]));
+            Near(new[] { 200f, 300, 0, 0, -60, 60 }, Placed(pictures[1]));
+            Assert.All(pictures, p => Assert.Equal(MsoAutoShapeType.msoShapeRoundedRectangle, p.AutoShapeType));
+            Assert.Equal(MsoTriState.msoFalse, host.Shape("T").TextFrame2.ThreeD.Visible);
+            ThreeDFormat copied = host.App.ClipboardShapes[0].TextFrame2.ThreeD;
+            Assert.Equal(new object[] { MsoTriState.msoTrue, 1500f, 0xFF00 }, new object[] { copied.Visible, copied.Depth, copied.ExtrusionColor.RGB });
+        }
+
+        private static string[] Effects(AddInHost h)
+        {
+            return h.Slide().TimeLine.MainSequence.Cast<PowerPoint.Effect>().Select(e => string.Join(" ", e.Shape.Name, e.EffectType, e.Timing.TriggerType,
+                e.Exit, e.Timing.Duration, e.Timing.RepeatCount, e.Timing.TriggerDelayTime)).ToArray();
+        }
+
+        [Fact]
+        public void Buttons73And74AddSwivelAndWheelToEachShape()
+        {
+            AddInHost host = Host("shape name=\"A\"", "shape name=\"B\"", Sel("A", "B"));
+            Assert.Equal(new[] { "添加完成，请手动把“基本旋转”动画的重复次数设置为0.6。" }, host.Click("button73"));
+            string wheel = " msoAnimEffectWheel msoAnimTriggerWithPrevious msoFalse 2 1 0.01";
+            Assert.Equal(new[] { "A msoAnimEffectSwivel msoAnimTriggerOnPageClick msoFalse 0.01 6 0", "A" + wheel,
+                "B msoAnimEffectSwivel msoAnimTriggerOnPageClick msoFalse 0.01 6 0", "B" + wheel }, Effects(host));
+
+            host = Host("shape name=\"A\"", Sel("A"));
+            Assert.Equal(new[] { "添加完成，请手动把“基本旋转”动画的重复次数设置为0.4。" }, host.Click("button74"));
+            Assert.Equal(new[] { "A msoAnimEffectSwivel msoAnimTriggerOnPageClick msoTrue 0.01 4 0", "A" + wheel }, Effects(host));
+
+            host = Host();
+            Assert.Equal(new[] { "先选中图形", "先选中图形" }, host.Click("button73").Concat(host.Click("button74")));
+            Assert.Empty(Effects(host));
+        }
+
+        private static string Nodes(PowerPoint.Shape s)
+        {
+            return string.Join(";", s.Nodes.Cast<PowerPoint.ShapeNode>().Select(n => n.Points[1, 1] + "," + n.Points[1, 2]));
+        }
+
+        [Fact]
+        public void Button129LevelsNearHorizontalEdgesOfFreeformsAutoShapesAndGroupItems()
+        {
+            AddInHost host = Host("shape type=freeform name=\"F\" nodes=0,100;50,105;100,112;100,200;0,200", "shape name=\"R\" left=300 top=100 width=100 height=6",
+                "group name=\"G\"", "shape type=freeform name=\"GF\" nodes=0,300;50,308;100,315;100,400", "shape name=\"GR\" left=200 top=300 width=50 height=9", "end",
+                Sel("F", "R", "G"));
+            Assert.Empty(host.Click("button129"));
+            Assert.Equal("0,100;50,100;100,112;100,200;0,200", Nodes(host.Shape("F")));
+            Assert.Equal("300,100;400,100;400,100;300,100", Nodes(host.Shape("R")));
+            Assert.Equal(MsoShapeType.msoFreeform, host.Shape("R").Type);
+            PowerPoint.GroupShapes items = host.Shape("G").GroupItems;
+            Assert.Equal("0,300;50,300;100,315;100,400", Nodes(items["GF"]));
+            Assert.Equal("200,300;250,300;250,300;200,300", Nodes(items["GR"]));
+            Assert.Equal(MsoShapeType.msoFreeform, items["GR"].Type);
+
+            Assert.Equal(new[] { "请先选中矢量形状" }, Host().Click("button129"));
+        }
+    }
+}
