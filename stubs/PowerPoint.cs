@@ -193,15 +193,16 @@ namespace Microsoft.Office.Interop.PowerPoint
         internal Application Application { get { return Presentation.Application; } }
     }
 
-    /// <summary>Shapes counted from 1; a ShapeRange leaves out those deleted since it was made.</summary>
+    /// <summary>Shapes counted from 1. An item keeps its index when another is deleted, as a
+    /// reference does; Count and the walk leave out the shapes deleted since the range was made.</summary>
     public class ShapeRange : IEnumerable
     {
         private readonly List<Shape> list;
         internal Slide BackgroundOf;
-        internal ShapeRange(IEnumerable<Shape> shapes) { list = shapes.ToList(); }
+        internal ShapeRange(IEnumerable<Shape> shapes) { list = shapes.Where(s => !s.Deleted).ToList(); }
         private List<Shape> Live { get { return list.Where(s => !s.Deleted).ToList(); } }
         public int Count { get { return Live.Count; } }
-        public Shape this[int index] { get { return Live[index - 1]; } }
+        public Shape this[int index] { get { return list[index - 1]; } }
         public IEnumerator GetEnumerator() { return Live.GetEnumerator(); }
 
         /// <summary>For a slide's Background: its fill.</summary>
