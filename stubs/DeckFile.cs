@@ -120,7 +120,7 @@ namespace OfficeStandIn
                         slide = p.Slides.Add();
                         if (l["background"] != null) slide.Background.Fill.ForeColor.RGB = Color(l["background"]);
                         if (app.ActiveWindow.View.Slide == null) app.ActiveWindow.View.Slide = slide;
-                        owners.Clear(); owners.Push(slide.Shapes.List); break;
+                        owners.Clear(); groups.Clear(); owners.Push(slide.Shapes.List); break;
                     case "clipboard":
                         app.ClipboardShapes = new List<Shape>();
                         owners.Push(app.ClipboardShapes); groups.Push(null);
