@@ -35,8 +35,8 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         public Sheets Worksheets { get { return new Sheets(sheets); } }
-        public bool Closed { get; private set; }
-        public void Close(object SaveChanges = null) { Closed = true; }
+        /// <summary>The data stays with the chart; closing the editor changes nothing here.</summary>
+        public void Close(object SaveChanges = null) { }
     }
 
     public class Sheets
@@ -125,8 +125,6 @@ namespace Microsoft.Office.Interop.Excel
             for (; column > 0; column = (column - 1) / 26) name = (char)('A' + (column - 1) % 26) + name;
             return name;
         }
-
-        public object Value2 { get { return sheet.Get(r1, c1); } set { sheet.Set(r1, c1, Convert.ToString(value)); } }
 
         /// <summary>Address[rowAbsolute, columnAbsolute, xlA1]: "$D$3" when both are absolute.</summary>
         public AddressIndexer Address { get { return new AddressIndexer(this); } }

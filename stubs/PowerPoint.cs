@@ -262,8 +262,6 @@ namespace Microsoft.Office.Interop.PowerPoint
             merged.Select();
         }
 
-        public ShapeRange Duplicate() { return new ShapeRange(Live.SelectMany(s => s.Duplicate().Live)); }
-        public void Delete() { foreach (Shape s in Live) s.Delete(); }
     }
 
     public class Shapes : IEnumerable
@@ -346,12 +344,6 @@ namespace Microsoft.Office.Interop.PowerPoint
             Shape s = new Shape(Slide, MsoShapeType.msoChart, "Chart");
             s.Fill.Visible = MsoTriState.msoTrue; s.Fill.Color = 0xFFFFFF;
             s.Chart = new Chart(Slide.Application, Type);
-            return Add(s, Left, Top, Width, Height);
-        }
-
-        public Shape AddTable(int NumRows, int NumColumns, float Left, float Top, float Width, float Height)
-        {
-            Shape s = new Shape(Slide, MsoShapeType.msoTable, "Table") { Table = new Table(NumRows, NumColumns) };
             return Add(s, Left, Top, Width, Height);
         }
 

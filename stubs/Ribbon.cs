@@ -118,7 +118,6 @@ namespace Microsoft.Office.Tools.Ribbon
         }
 
         public RibbonFactory Factory { get; private set; }
-        public int Count { get { return ribbons.Count; } }
 
         public void Add(RibbonBase ribbon)
         {
@@ -154,7 +153,6 @@ namespace Microsoft.Office.Tools.Ribbon
         public string Name { get; set; }
         public string Label { get; set; }
         public bool Visible { get; set; }
-        public object Tag { get; set; }
 
         public void SuspendLayout() { }
         public void ResumeLayout(bool performLayout) { }

@@ -49,7 +49,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         public PictureFormat PictureFormat { get; private set; } = new PictureFormat();
         public Table Table { get; internal set; }
         public Chart Chart { get; internal set; }
-        public PpPlaceholderType PlaceholderType { get; internal set; }
 
         internal bool Deleted { get { return deleted || (ParentGroup != null && ParentGroup.Deleted); } }
 
@@ -285,8 +284,6 @@ namespace Microsoft.Office.Interop.PowerPoint
             b.Dispose();
         }
     }
-
-    public enum PpPlaceholderType { ppPlaceholderMixed = -2, ppPlaceholderTitle = 1, ppPlaceholderBody = 2 }
 
     public class ShapeNodes : IEnumerable
     {

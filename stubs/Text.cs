@@ -118,7 +118,7 @@ namespace Microsoft.Office.Interop.PowerPoint
     {
         private readonly TextStore store;
         internal TextEffectFormat(TextStore store) { this.store = store; }
-        public string Text { get { return store.Text; } set { store.Replace(0, store.Text.Length, value ?? ""); } }
+        public string Text { get { return store.Text; } }
     }
 }
 
@@ -138,7 +138,6 @@ namespace Microsoft.Office.Core
     {
         private readonly Microsoft.Office.Interop.PowerPoint.TextRange range;
         internal TextRange2(Microsoft.Office.Interop.PowerPoint.TextRange range) { this.range = range; }
-        public string Text { get { return range.Text; } set { range.Text = value; } }
         /// <summary>Start counts from 1; a length of -1 means one character.</summary>
         public TextRange2 this[int Start, int Length = -1] { get { return new TextRange2(range.Characters(Start, Length)); } }
         public Font2 Font { get { return new Font2(range); } }

@@ -16,97 +16,36 @@ namespace OneKeyTools
 {
     /// <summary>
     /// 外接程序：持有启动它的 PowerPoint Application。Startup() 设置 Globals，
-    /// 创建功能区（Ribbon1）并登记到 Globals.Ribbons；Shutdown() 结束它。
+    /// 创建功能区（Ribbon1）并登记到 Globals.Ribbons。
     /// </summary>
     public sealed partial class ThisAddIn
     {
         internal Microsoft.Office.Interop.PowerPoint.Application Application;
 
-        private bool started;
-
         /// <summary>启动完成时引发（VSTO 的 Startup 事件）。</summary>
         internal event System.EventHandler Started;
 
-        /// <summary>关闭时引发（VSTO 的 Shutdown 事件）。</summary>
-        internal event System.EventHandler ShuttingDown;
-
         public ThisAddIn(Microsoft.Office.Interop.PowerPoint.Application application)
         {
-            if (application == null)
-            {
-                throw new System.ArgumentNullException("application");
-            }
             this.Application = application;
         }
 
         /// <summary>
-        /// 启动外接程序，如 PowerPoint 加载它时：设置 Globals.ThisAddIn、Globals.Factory 和
-        /// Globals.Ribbons，创建功能区，再引发 Started。功能区的 Load 由宿主随后触发
-        /// （Globals.Ribbons.Ribbon1.PerformLoad()）。再次调用不做任何事。
+        /// 启动外接程序，如 PowerPoint 加载它时：设置 Globals，创建功能区，再引发 Started。
+        /// 功能区的 Load 由宿主随后触发（Globals.Ribbons.Ribbon1.PerformLoad()）。
         /// </summary>
         public void Startup()
-        {
-            if (this.started)
-            {
-                return;
-            }
-            this.started = true;
-            this.Initialize();
-            this.InternalStartup();
-            foreach (Microsoft.Office.Tools.Ribbon.RibbonBase ribbon in this.CreateRibbonObjects())
-            {
-                Globals.Ribbons.Add(ribbon);
-            }
-            this.OnStartup();
-        }
-
-        /// <summary>
-        /// 关闭外接程序：引发 ShuttingDown，释放功能区；Globals 仍指向本外接程序时清空它们。
-        /// </summary>
-        public void Shutdown()
-        {
-            if (!this.started)
-            {
-                return;
-            }
-            this.started = false;
-            System.EventHandler handler = this.ShuttingDown;
-            if (handler != null)
-            {
-                handler(this, System.EventArgs.Empty);
-            }
-            if (Globals.ThisAddIn == this)
-            {
-                foreach (Microsoft.Office.Tools.Ribbon.RibbonBase ribbon in Globals.Ribbons)
-                {
-                    ribbon.Dispose();
-                }
-                Globals.ThisAddIn = null;
-                Globals.Ribbons = null;
-                Globals.Factory = null;
-            }
-        }
-
-        private void Initialize()
         {
             Globals.ThisAddIn = this;
             Globals.Factory = new Microsoft.Office.Tools.Factory();
             Globals.Ribbons = new ThisRibbonCollection(Globals.Factory.GetRibbonFactory());
-        }
-
-        private void OnStartup()
-        {
+            this.InternalStartup();
+            Globals.Ribbons.Add(new Ribbon1());
             System.EventHandler handler = this.Started;
             if (handler != null)
             {
                 handler(this, System.EventArgs.Empty);
             }
-        }
-
-        /// <summary>外接程序的功能区。</summary>
-        private Microsoft.Office.Tools.Ribbon.RibbonBase[] CreateRibbonObjects()
-        {
-            return new Microsoft.Office.Tools.Ribbon.RibbonBase[] { new Ribbon1() };
         }
     }
 
@@ -116,44 +55,11 @@ namespace OneKeyTools
         {
         }
 
-        private static ThisAddIn _ThisAddIn;
+        internal static ThisAddIn ThisAddIn { get; set; }
 
-        private static Microsoft.Office.Tools.Factory _factory;
+        internal static Microsoft.Office.Tools.Factory Factory { get; set; }
 
-        private static ThisRibbonCollection _ThisRibbonCollection;
-
-        internal static ThisAddIn ThisAddIn
-        {
-            get { return _ThisAddIn; }
-            set { _ThisAddIn = value; }
-        }
-
-        /// <summary>功能区设计器代码用它创建控件；未启动时也给出一个，使 new Ribbon1() 可用。</summary>
-        internal static Microsoft.Office.Tools.Factory Factory
-        {
-            get
-            {
-                if (_factory == null)
-                {
-                    _factory = new Microsoft.Office.Tools.Factory();
-                }
-                return _factory;
-            }
-            set { _factory = value; }
-        }
-
-        internal static ThisRibbonCollection Ribbons
-        {
-            get
-            {
-                if (_ThisRibbonCollection == null)
-                {
-                    _ThisRibbonCollection = new ThisRibbonCollection(Factory.GetRibbonFactory());
-                }
-                return _ThisRibbonCollection;
-            }
-            set { _ThisRibbonCollection = value; }
-        }
+        internal static ThisRibbonCollection Ribbons { get; set; }
     }
 
     internal sealed partial class ThisRibbonCollection : Microsoft.Office.Tools.Ribbon.RibbonCollectionBase

@@ -13,10 +13,6 @@ namespace OneKeyTools
         {
         }
 
-        private void ThisAddIn_Shutdown(object sender, System.EventArgs e)
-        {
-        }
-
         #region VSTO 生成的代码
 
         /// <summary>
@@ -26,7 +22,6 @@ namespace OneKeyTools
         private void InternalStartup()
         {
             this.Started += new System.EventHandler(ThisAddIn_Startup);
-            this.ShuttingDown += new System.EventHandler(ThisAddIn_Shutdown);
         }
 
         #endregion
