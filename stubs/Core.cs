@@ -62,7 +62,7 @@ namespace Microsoft.Office.Core
         public float Transparency { get { return getTransparency(); } set { setTransparency(value); } }
     }
 
-    /// <summary>3-D settings: they only keep what is set.</summary>
+    /// <summary>3-D settings: they keep what is set; the renderer draws only an oblique extrusion.</summary>
     public class ThreeDFormat
     {
         public MsoTriState Visible { get; set; } = MsoTriState.msoFalse;
@@ -74,8 +74,10 @@ namespace Microsoft.Office.Core
         public float Depth { get; set; }
         public MsoBevelType BevelTopType { get; set; } = MsoBevelType.msoBevelNone;
         public MsoBevelType BevelBottomType { get; set; } = MsoBevelType.msoBevelNone;
-        private int extrusionColor;
-        public ColorFormat ExtrusionColor { get { return new ColorFormat(() => extrusionColor, v => extrusionColor = v); } }
+        private int? extrusionColor;
+        public ColorFormat ExtrusionColor { get { return new ColorFormat(() => extrusionColor ?? 0, v => extrusionColor = v); } }
+        /// <summary>The extrusion colour, once one is set.</summary>
+        internal int? SetExtrusionColor { get { return extrusionColor; } }
         public void SetPresetCamera(MsoPresetCamera camera) { PresetCamera = camera; }
         public ThreeDFormat Clone() { return (ThreeDFormat)MemberwiseClone(); }
     }

@@ -198,7 +198,7 @@ namespace OfficeStandIn
             if (l["crop"] != null)
             {
                 float[] c = l["crop"].Split(',').Select(v => float.Parse(v, Inv)).ToArray();
-                s.PictureFormat.CropLeft = c[0]; s.PictureFormat.CropTop = c[1]; s.PictureFormat.CropRight = c[2]; s.PictureFormat.CropBottom = c[3];
+                c.CopyTo(s.PictureFormat.Crops, 0);
             }
             if (l["nodes"] != null)
                 s.Points = l["nodes"].Split(';').Select(pt => pt.Split(',')).Select(xy => new PointF(float.Parse(xy[0], Inv), float.Parse(xy[1], Inv))).ToList();
@@ -218,7 +218,7 @@ namespace OfficeStandIn
             d.PresetMaterial = (MsoPresetMaterial)int.Parse(a[2], Inv);
             d.SetPresetCamera((MsoPresetCamera)int.Parse(a[3], Inv));
             d.RotationX = float.Parse(a[4], Inv); d.RotationY = float.Parse(a[5], Inv); d.RotationZ = float.Parse(a[6], Inv);
-            d.ExtrusionColor.RGB = a.Length > 7 ? Color(a[7]) : 0;
+            if (a.Length > 7) d.ExtrusionColor.RGB = Color(a[7]);
         }
 
         private static Shape Find(Slide slide, string name)
@@ -275,7 +275,7 @@ namespace OfficeStandIn
         private static string ThreeD(ThreeDFormat d)
         {
             return string.Join(",", d.Visible == MsoTriState.msoTrue ? "1" : "0", N(d.Depth), ((int)d.PresetMaterial).ToString(Inv), ((int)d.PresetCamera).ToString(Inv),
-                N(d.RotationX), N(d.RotationY), N(d.RotationZ), Hex(d.ExtrusionColor.RGB));
+                N(d.RotationX), N(d.RotationY), N(d.RotationZ)) + (d.SetExtrusionColor != null ? "," + Hex(d.ExtrusionColor.RGB) : "");
         }
 
         public static void Write(Presentation p, TextWriter w)

@@ -422,12 +422,25 @@ namespace Microsoft.Office.Interop.PowerPoint
         public MsoTriState Visible { get; set; } = MsoTriState.msoFalse;
     }
 
+    /// <summary>As in PowerPoint, changing a crop changes the picture's size by as much (a negative
+    /// crop adds margin), and the left and top crops move it, so that its content stays in place.</summary>
     public class PictureFormat
     {
-        public float CropLeft { get; set; }
-        public float CropTop { get; set; }
-        public float CropRight { get; set; }
-        public float CropBottom { get; set; }
+        private readonly Shape shape;
+        /// <summary>Left, top, right and bottom.</summary>
+        internal readonly float[] Crops;
+        internal PictureFormat(Shape shape, float[] crops) { this.shape = shape; Crops = crops.ToArray(); }
+        public float CropLeft { get { return Crops[0]; } set { Crop(0, value); } }
+        public float CropTop { get { return Crops[1]; } set { Crop(1, value); } }
+        public float CropRight { get { return Crops[2]; } set { Crop(2, value); } }
+        public float CropBottom { get { return Crops[3]; } set { Crop(3, value); } }
+
+        private void Crop(int side, float value)
+        {
+            float d = value - Crops[side];
+            shape.SetBox(shape.Left + (side == 0 ? d : 0), shape.Top + (side == 1 ? d : 0), shape.Width - (side % 2 == 0 ? d : 0), shape.Height - (side % 2 == 1 ? d : 0));
+            Crops[side] = value;
+        }
     }
 
     public class TimeLine

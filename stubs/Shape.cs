@@ -20,6 +20,7 @@ namespace Microsoft.Office.Interop.PowerPoint
             Slide = slide;
             Type = type;
             Kind = kind;
+            PictureFormat = new PictureFormat(this, new float[4]);
             if (slide != null) Name = slide.Shapes.NewName(kind);
         }
 
@@ -46,7 +47,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         public ShadowFormat Shadow { get; private set; } = new ShadowFormat();
         public ThreeDFormat ThreeD { get; private set; } = new ThreeDFormat();
         internal ThreeDFormat TextThreeD = new ThreeDFormat();
-        public PictureFormat PictureFormat { get; private set; } = new PictureFormat();
+        public PictureFormat PictureFormat { get; private set; }
         public Table Table { get; internal set; }
         public Chart Chart { get; internal set; }
 
@@ -189,7 +190,7 @@ namespace Microsoft.Office.Interop.PowerPoint
             c.Fill = Fill.Clone(); c.Line = Line.Clone();
             c.Shadow = new ShadowFormat { Visible = Shadow.Visible };
             c.ThreeD = ThreeD.Clone(); c.TextThreeD = TextThreeD.Clone();
-            c.PictureFormat = new PictureFormat { CropLeft = PictureFormat.CropLeft, CropTop = PictureFormat.CropTop, CropRight = PictureFormat.CropRight, CropBottom = PictureFormat.CropBottom };
+            c.PictureFormat = new PictureFormat(c, PictureFormat.Crops);
             c.Store = Store == null ? null : Store.Clone();
             c.Points = Points == null ? null : Points.ToList();
             c.Image = Image == null ? null : new Bitmap(Image);

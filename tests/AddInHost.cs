@@ -31,6 +31,14 @@ namespace OneKeyTools.Tests
             Ribbon.PerformLoad();
         }
 
+        /// <summary>A shape's picture, as its PNG export.</summary>
+        public static System.Drawing.Bitmap Pixels(PowerPoint.Shape s)
+        {
+            string f = Path.GetTempFileName();
+            s.Export(f, PowerPoint.PpShapeFormat.ppShapeFormatPNG);
+            using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(f)) return new System.Drawing.Bitmap(b);
+        }
+
         public PowerPoint.Slide Slide(int index = 1) { return App.ActivePresentation.Slides[index]; }
         public PowerPoint.Shape Shape(string name, int slide = 1) { return Slide(slide).Shapes[name]; }
 

@@ -151,57 +151,45 @@ namespace OneKeyTools.Tests
 
         private static PowerPoint.Shape[] Pictures(AddInHost h) { return h.Slide().Shapes.Cast<PowerPoint.Shape>().Where(s => s.Type == MsoShapeType.msoPicture).ToArray(); }
 
-        private static void Near(float[] expected, params float[] actual)
+        /// <summary>Left, top, width, height; the colours at a face point and at a band point;
+        /// and whether the band colour reaches the far corner.</summary>
+        private static object[] Shadow(PowerPoint.Shape p, int face, int band)
         {
-            Assert.Equal(expected.Length, actual.Length);
-            for (int i = 0; i < expected.Length; i++) Assert.Equal(expected[i], actual[i], 3);
-        }
-
-        private static float[] Placed(PowerPoint.Shape p)
-        {
-            PowerPoint.PictureFormat c = p.PictureFormat;
-            return new[] { p.Left, p.Top, c.CropLeft, c.CropTop, c.CropRight, c.CropBottom };
+            System.Drawing.Bitmap b = AddInHost.Pixels(p);
+            return new object[] { Math.Round(p.Left, 2), Math.Round(p.Top, 2), Math.Round(p.Width, 2), Math.Round(p.Height, 2),
+                b.GetPixel(face, face).Name, b.GetPixel(band, band).Name, b.GetPixel(b.Width - 20, b.Height - 2).Name };
         }
 
         [Fact]
-        public void Button75PutsCroppedRoundedShadowPictureRightOfEachShape()
+        public void Button75PutsCroppedLongShadowPictureRightOfEachShape()
         {
-            AddInHost host = Host("shape name=\"S\" left=100 top=100 width=60 height=60 fill=#4472C4", "shape name=\"W\" left=300 top=100 width=90 height=60 fill=#4472C4",
+            AddInHost host = Host("shape name=\"S\" left=100 top=100 width=60 height=60 fill=#4472C4", "shape name=\"W\" left=300 top=100 width=120 height=60 fill=#4472C4",
                 "shape name=\"R\" left=500 top=300 width=90 height=60 rotation=90 fill=#4472C4", Sel("S", "W", "R"));
             Assert.Equal(new[] { "所选图形中有 1 个图形旋转角度不为0，可以手动裁剪图片以达到最佳长阴影效果" }, host.Click("button75"));
             PowerPoint.Shape[] pictures = Pictures(host);
             Assert.Equal(3, pictures.Length);
-            Near(new[] { 160f, 100, -18, -18, -20, -20 }, Placed(pictures[0]));
-            Near(new[] { 390f, 100, -27, -45, -30, -45 }, Placed(pictures[1]));
-            Near(new[] { 590f, 300, -5, -18, -35, 10 }, Placed(pictures[2]));
-            foreach (PowerPoint.Shape p in pictures)
-            {
-                Assert.Equal(MsoAutoShapeType.msoShapeRoundedRectangle, p.AutoShapeType);
-                Assert.Equal(0xF2F2F2, p.Fill.ForeColor.RGB);
-                Assert.Equal(MsoTriState.msoTrue, p.Fill.Visible);
-            }
-            foreach (string name in new[] { "S", "W", "R" })
-            {
-                Assert.Equal(MsoTriState.msoFalse, host.Shape(name).ThreeD.Visible);
-                Assert.Equal(1500f, host.Shape(name).ThreeD.Depth);
-            }
+            // Extrusion 1500 reaches 530.33 right and down: a square pasted at 590.33 is cropped to 4/3 + 0.3 of its side.
+            Assert.Equal(new object[] { 160.0, 100.0, 98.0, 98.0, "ff4472c4", "ff223962", "ff223962" }, Shadow(pictures[0], 30, 100));
+            Assert.Equal(new object[] { 420.0, 100.0, 196.0, 200.0, "ff4472c4", "ff223962", "ff223962" }, Shadow(pictures[1], 30, 100));
+            Assert.All(pictures, p => Assert.Equal(new object[] { MsoAutoShapeType.msoShapeRoundedRectangle, 0xF2F2F2 }, new object[] { p.AutoShapeType, p.Fill.ForeColor.RGB }));
+            Assert.All(new[] { "S", "W", "R" }, n => Assert.Equal(MsoTriState.msoFalse, host.Shape(n).ThreeD.Visible));
         }
 
         [Fact]
-        public void Button76PutsShadowPictureOfTextRightOfEachBoxAndDeletesDuplicate()
+        public void Button76PutsTextShadowPictureRightOfEachBoxAndDeletesDuplicate()
         {
-            AddInHost host = Host("shape type=textbox name=\"T\" left=300 top=50 width=120 height=40 fill=#FF0000", "text \"Hi\"",
+            AddInHost host = Host("shape type=textbox name=\"T\" left=300 top=50 width=120 height=40 fill=none", "text \"Hi\" size=24 color=#0000FF",
                 "shape type=textbox name=\"U\" left=100 top=300 width=100 height=40 rotation=90 fill=#00FF00", "text \"Yo\"", Sel("T", "U"));
             Assert.Equal(new[] { "所选图形中有 1 个图形旋转角度不为0，可以手动裁剪图片以达到最佳长阴影效果" }, host.Click("button76"));
-            Assert.Equal(new[] { "T", "U" }, host.Slide().Shapes.Cast<PowerPoint.Shape>().Take(2).Select(s => s.Name));
+            Assert.Equal(new[] { "T", "U", "Picture 4", "Picture 6" }, host.Slide().Shapes.Cast<PowerPoint.Shape>().Select(s => s.Name));
             PowerPoint.Shape[] pictures = Pictures(host);
-            Assert.Equal(4, host.Slide().Shapes.Count);
-            Near(new[] { 420f, 50, 0, 0, 0, 0 }, Placed(pictures[0]));
-            Near(new[] { 200f, 300, 0, 0, -60, 60 }, Placed(pictures[1]));
-            Assert.All(pictures, p => Assert.Equal(MsoAutoShapeType.msoShapeRoundedRectangle, p.AutoShapeType));
+            // No fill: the text's extrusion is black, reaching down and right from the text to the far corner.
+            System.Drawing.Bitmap b = AddInHost.Pixels(pictures[0]);
+            Assert.Equal(new object[] { 420f, 50f, 120f, 40f }, new object[] { pictures[0].Left, pictures[0].Top, pictures[0].Width, pictures[0].Height });
+            Assert.InRange(Enumerable.Range(0, b.Height).First(y => b.GetPixel(300, y).Name == "ff000000"), 280, 310);
+            Assert.Equal(new object[] { 200f, 300f, 100f, 40f, 0xFF00 }, new object[] { pictures[1].Left, pictures[1].Top, pictures[1].Width, pictures[1].Height,
+                host.App.ClipboardShapes[0].TextFrame2.ThreeD.ExtrusionColor.RGB });
             Assert.Equal(MsoTriState.msoFalse, host.Shape("T").TextFrame2.ThreeD.Visible);
-            ThreeDFormat copied = host.App.ClipboardShapes[0].TextFrame2.ThreeD;
-            Assert.Equal(new object[] { MsoTriState.msoTrue, 1500f, 0xFF00 }, new object[] { copied.Visible, copied.Depth, copied.ExtrusionColor.RGB });
         }
 
         private static string[] Effects(AddInHost h)

@@ -29,13 +29,6 @@ namespace OneKeyTools.Tests
             return "shape type=picture name=\"" + name + "\" left=" + left + " top=" + top + " width=" + w + " height=" + h + more + " image=\"" + Img(w, h, c) + "\"";
         }
 
-        private static Bitmap Pixels(PowerPoint.Shape s)
-        {
-            string f = Path.GetTempFileName();
-            s.Export(f, PowerPoint.PpShapeFormat.ppShapeFormatPNG);
-            using (Bitmap b = new Bitmap(f)) return new Bitmap(b);
-        }
-
         private static float[] Box(PowerPoint.Shape s) { return new[] { s.Left, s.Top, s.Width, s.Height, s.Rotation }; }
 
         /// <summary>Blends Red at (0,0) into Green at (50,50), both 100 x 100; returns the result picture.</summary>
@@ -74,7 +67,7 @@ namespace OneKeyTools.Tests
         [Fact]
         public void Button7LightensOverlapKeepingOrDroppingTheRest()
         {
-            Bitmap kept = Pixels(Blend("button7", 0)), only = Pixels(Blend("button7", 1));
+            Bitmap kept = AddInHost.Pixels(Blend("button7", 0)), only = AddInHost.Pixels(Blend("button7", 1));
             Assert.Equal(Color.FromArgb(200, 150, 100).ToArgb(), kept.GetPixel(10, 10).ToArgb());
             Assert.Equal(Green.ToArgb(), kept.GetPixel(70, 70).ToArgb());
             Assert.Equal(Color.FromArgb(200, 150, 100).ToArgb(), only.GetPixel(49, 49).ToArgb());
@@ -85,7 +78,7 @@ namespace OneKeyTools.Tests
         [Fact]
         public void Button106SubtractsOverlap()
         {
-            Bitmap b = Pixels(Blend("button106", 0));
+            Bitmap b = AddInHost.Pixels(Blend("button106", 0));
             Assert.Equal(Color.FromArgb(45, 0, 0).ToArgb(), b.GetPixel(10, 10).ToArgb());
             Assert.Equal(Green.ToArgb(), b.GetPixel(70, 70).ToArgb());
         }
@@ -93,7 +86,7 @@ namespace OneKeyTools.Tests
         [Fact]
         public void Button107AddsOverlap()
         {
-            Bitmap b = Pixels(Blend("button107", 1));
+            Bitmap b = AddInHost.Pixels(Blend("button107", 1));
             Assert.Equal(Color.FromArgb(255, 200, 150).ToArgb(), b.GetPixel(10, 10).ToArgb());
             Assert.Equal(0, b.GetPixel(70, 70).A);
         }
@@ -106,8 +99,8 @@ namespace OneKeyTools.Tests
             Assert.Empty(host.Click("button7"));
             Assert.Equal(new[] { "A", "D", "Picture 6", "Picture 7" }, host.Slide().Shapes.Cast<PowerPoint.Shape>().Select(s => s.Name));
             Assert.Equal(new[] { 60f, 0f, 40f, 100f, 0f }, Box(host.Shape("Picture 6")));
-            Assert.Equal(128, Pixels(host.Shape("Picture 6")).GetPixel(20, 50).A);
-            Assert.Equal(Color.FromArgb(200, 150, 100).ToArgb(), Pixels(host.Shape("Picture 7")).GetPixel(10, 10).ToArgb());
+            Assert.Equal(128, AddInHost.Pixels(host.Shape("Picture 6")).GetPixel(20, 50).A);
+            Assert.Equal(Color.FromArgb(200, 150, 100).ToArgb(), AddInHost.Pixels(host.Shape("Picture 7")).GetPixel(10, 10).ToArgb());
 
             host.Shape("A").Select();
             Assert.Equal(new[] { "至少选择两张图片" }, host.Click("button106"));
@@ -127,9 +120,9 @@ namespace OneKeyTools.Tests
             PowerPoint.Shape a = host.Slide().Shapes[1], b = host.Slide().Shapes[2];
             Assert.Equal(new[] { 10f, 20f, 100f, 80f, 0f }, Box(a));
             Assert.Equal(new[] { 200f, 20f, 60f, 40f, 0f }, Box(b));
-            Assert.Equal(Color.FromArgb(55, 205, 155).ToArgb(), Pixels(a).GetPixel(10, 10).ToArgb());
-            Assert.Equal(0, Pixels(a).GetPixel(90, 10).A);
-            Assert.Equal(Color.FromArgb(128, 0, 0, 0).ToArgb(), Pixels(b).GetPixel(5, 5).ToArgb());
+            Assert.Equal(Color.FromArgb(55, 205, 155).ToArgb(), AddInHost.Pixels(a).GetPixel(10, 10).ToArgb());
+            Assert.Equal(0, AddInHost.Pixels(a).GetPixel(90, 10).A);
+            Assert.Equal(Color.FromArgb(128, 0, 0, 0).ToArgb(), AddInHost.Pixels(b).GetPixel(5, 5).ToArgb());
             Assert.Equal(b.Name, host.App.ActiveWindow.Selection.ShapeRange[1].Name);
         }
 
