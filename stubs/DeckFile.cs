@@ -36,7 +36,8 @@ namespace OfficeStandIn
         {
             Line line = new Line();
             int i = 0;
-            Func<string> read = () =>
+            // A key ends at '='; a value runs to the next space.
+            Func<bool, string> read = value =>
             {
                 StringBuilder sb = new StringBuilder();
                 if (text[i] == '"')
@@ -52,18 +53,18 @@ namespace OfficeStandIn
                     }
                     i++;
                 }
-                else while (i < text.Length && text[i] != ' ' && text[i] != '=') sb.Append(text[i++]);
+                else while (i < text.Length && text[i] != ' ' && (value || text[i] != '=')) sb.Append(text[i++]);
                 return sb.ToString();
             };
             while (i < text.Length)
             {
                 if (text[i] == ' ' || text[i] == '\t') { i++; continue; }
                 bool quoted = text[i] == '"';
-                string token = read();
+                string token = read(false);
                 if (!quoted && i < text.Length && text[i] == '=')
                 {
                     i++;
-                    line.Pairs.Add(new KeyValuePair<string, string>(token, i < text.Length ? read() : ""));
+                    line.Pairs.Add(new KeyValuePair<string, string>(token, i < text.Length ? read(true) : ""));
                 }
                 else if (line.Word == null && !quoted) line.Word = token;
                 else line.Bare.Add(token);
@@ -255,7 +256,7 @@ namespace OfficeStandIn
                     {
                         sel.Kind = PpSelectionType.ppSelectionText;
                         sel.TextStart = int.Parse(l["start"] ?? "1", Inv) - 1;
-                        sel.TextLength = int.Parse(l["length"] ?? sel.Shapes[0].Store.Text.Length.ToString(Inv), Inv);
+                        sel.TextLength = int.Parse(l["length"] ?? sel.TextShape.Store.Text.Length.ToString(Inv), Inv);
                     }
                     break;
             }
@@ -306,7 +307,7 @@ namespace OfficeStandIn
                     w.WriteLine("selection type=slides slides=" + string.Join(",", sel.SlideList.Select(s => s.SlideIndex))); break;
                 case PpSelectionType.ppSelectionShapes:
                 case PpSelectionType.ppSelectionText:
-                    IEnumerable<Shape> picked = sel.HasChildShapeRange ? sel.Children : sel.Shapes;
+                    IEnumerable<Shape> picked = sel.Children.Any(s => !s.Deleted) ? sel.Children : sel.Shapes;
                     string line = "selection type=" + (sel.Type == PpSelectionType.ppSelectionText ? "text" : "shapes") + " slide=" + view.SlideIndex
                         + string.Concat(picked.Where(s => !s.Deleted).Select(s => " shapes=" + Q(s.Name)));
                     if (sel.Type == PpSelectionType.ppSelectionText) line += " start=" + (sel.TextStart + 1) + " length=" + sel.TextLength;

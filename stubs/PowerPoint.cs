@@ -137,12 +137,15 @@ namespace Microsoft.Office.Interop.PowerPoint
         {
             get
             {
-                if (Type == PpSelectionType.ppSelectionText) return new TextRange(Shapes[0].Store, TextStart, TextLength);
+                if (Type == PpSelectionType.ppSelectionText) return new TextRange(TextShape.Store, TextStart, TextLength);
                 if (Type == PpSelectionType.ppSelectionShapes && Shapes.Count(s => !s.Deleted) == 1 && Shapes[0].Store != null)
                     return Shapes[0].TextFrame.TextRange;
                 throw new COMException("No text is selected.");
             }
         }
+
+        /// <summary>The shape whose text is selected: an item inside a group, or the shape itself.</summary>
+        internal Shape TextShape { get { return Children.Count > 0 ? Children[0] : Shapes[0]; } }
 
         public void Unselect() { Kind = PpSelectionType.ppSelectionNone; Shapes.Clear(); Children.Clear(); SlideList.Clear(); }
 

@@ -41,7 +41,9 @@ namespace Microsoft.Office.Interop.PowerPoint
         public MsoShapeType Type { get; internal set; }
         public MsoAutoShapeType AutoShapeType { get; set; } = MsoAutoShapeType.msoShapeMixed;
         public MsoTriState Visible { get; set; } = MsoTriState.msoTrue;
-        public float Rotation { get; set; }
+        private float rotation;
+        /// <summary>As in PowerPoint, kept in [0, 360).</summary>
+        public float Rotation { get { return rotation; } set { rotation = (value % 360 + 360) % 360; } }
         public FillFormat Fill { get; private set; } = new FillFormat();
         public LineFormat Line { get; private set; } = new LineFormat();
         public ShadowFormat Shadow { get; private set; } = new ShadowFormat();

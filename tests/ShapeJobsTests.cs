@@ -30,7 +30,7 @@ namespace OneKeyTools.Tests
             "shape type=autoshape name=\"S2\" left=200 top=100 width=100 height=60 rotation=40",
             "shape type=autoshape name=\"S3\" left=300 top=100 width=70 height=80 rotation=100",
             "shape type=textbox name=\"T\" left=10 top=300 width=200 height=40", "text \"ab\" size=10", "text \"cd\" size=22", "text \"e\" size=14",
-            "shape type=textbox name=\"R\" left=400 top=400 width=50 height=50", "text \"R1\" size=11",
+            "shape type=textbox name=\"R\" left=400 top=400 width=50 height=50", "text \"R\" size=11",
             "group name=\"G\"",
             "shape type=autoshape name=\"G1\" left=500 top=300 width=20 height=20",
             "shape type=autoshape name=\"G2\" left=600 top=300 width=80 height=50 rotation=30",
@@ -270,7 +270,9 @@ namespace OneKeyTools.Tests
             host = Host(Sizes, "selection type=text slide=1 shapes=\"T\" start=2 length=3");
             host.Click(button);
             Assert.Equal(new[] { 10f }.Concat(order(new[] { 10f, 16, 22 })).Concat(new[] { 14f }), FontSizes(host.Shape("T")));
-            Assert.Equal(new[] { "请先改变一个字符的字号" }, Host(Sizes, Shapes1("R")).Click(button));
+            host = Host(Sizes, Shapes1("R"));
+            Assert.Equal(new[] { "请先改变一个字符的字号" }, host.Click(button));
+            Assert.Equal(new[] { 11f }, FontSizes(host.Shape("R")));
             Assert.Equal(new[] { "请选中一个组合或者两个以上形状" }, Host(Sizes, Shapes1("S1")).Click(button));
             Assert.Equal(new[] { "请至少选择2个形状或1个文本框" }, Host(Sizes, "selection type=none").Click(button));
         }

@@ -112,6 +112,7 @@ public partial class Ribbon1 : RibbonBase
                 if (minFS == maxFS)
                 {
                     MessageBox.Show("请先改变一个字符的字号");
+                    return;
                 }
                 float d = ((maxFS - minFS) / (trng.Text.Count() - 1));
                 for (int i = 1; i <= trng.Text.Count(); i++)
@@ -235,6 +236,7 @@ public partial class Ribbon1 : RibbonBase
                 if (minFS == maxFS)
                 {
                     MessageBox.Show("请先改变一个字符的字号");
+                    return;
                 }
                 float d = ((maxFS - minFS) / (trng.Text.Count() - 1));
                 for (int i = 1; i <= trng.Text.Count(); i++)
