@@ -4,7 +4,7 @@ using System;
 
 namespace Microsoft.Office.Core
 {
-    public enum MsoTriState { msoTrue = -1, msoFalse = 0, msoCTrue = 1, msoTriStateToggle = -3, msoTriStateMixed = -2 }
+    public enum MsoTriState { msoTrue = -1, msoFalse = 0 }
 
     public enum MsoShapeType
     {
@@ -22,21 +22,21 @@ namespace Microsoft.Office.Core
 
     public enum MsoBevelType { msoBevelNone = 1 }
 
-    public enum MsoScaleFrom { msoScaleFromTopLeft = 0, msoScaleFromMiddle = 1, msoScaleFromBottomRight = 2 }
+    public enum MsoScaleFrom { msoScaleFromTopLeft = 0, msoScaleFromMiddle = 1 }
 
-    public enum MsoSegmentType { msoSegmentLine = 0, msoSegmentCurve = 1 }
+    public enum MsoSegmentType { msoSegmentLine = 0 }
 
-    public enum MsoEditingType { msoEditingAuto = 0, msoEditingCorner = 1 }
+    public enum MsoEditingType { msoEditingCorner = 1 }
 
     public enum MsoAnimEffect { msoAnimEffectSwivel = 19, msoAnimEffectWheel = 21 }
 
     public enum MsoAnimateByLevel { msoAnimateLevelNone = 0 }
 
-    public enum MsoAnimTriggerType { msoAnimTriggerOnPageClick = 1, msoAnimTriggerWithPrevious = 2, msoAnimTriggerAfterPrevious = 3 }
+    public enum MsoAnimTriggerType { msoAnimTriggerOnPageClick = 1, msoAnimTriggerWithPrevious = 2 }
 
     public enum MsoLineDashStyle { msoLineSolid = 1, msoLineDash = 4 }
 
-    public enum MsoMergeCmd { msoMergeCombine = 2, msoMergeIntersect = 3, msoMergeSubtract = 4, msoMergeUnion = 1, msoMergeFragment = 5 }
+    public enum MsoMergeCmd { msoMergeCombine = 2, msoMergeIntersect = 3, msoMergeSubtract = 4, msoMergeUnion = 1 }
 
     public enum XlChartType { xlColumnClustered = 51 }
 

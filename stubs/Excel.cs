@@ -7,8 +7,8 @@ using System.Linq;
 
 namespace Microsoft.Office.Interop.Excel
 {
-    public enum XlReferenceStyle { xlA1 = 1, xlR1C1 = -4150 }
-    public enum XlRowCol { xlColumns = 2, xlRows = 1 }
+    public enum XlReferenceStyle { xlA1 = 1 }
+    public enum XlRowCol { xlColumns = 2 }
 
     public class Workbook
     {
@@ -19,7 +19,7 @@ namespace Microsoft.Office.Interop.Excel
         internal static Workbook NewChartWorkbook(Microsoft.Office.Interop.PowerPoint.Application app)
         {
             Workbook wb = new Workbook { App = app };
-            Worksheet sheet = new Worksheet(wb) { Name = "Sheet1" };
+            Worksheet sheet = new Worksheet(wb);
             string[][] data =
             {
                 new[] { "", "Series 1", "Series 2", "Series 3" },
@@ -43,11 +43,7 @@ namespace Microsoft.Office.Interop.Excel
     {
         private readonly List<Worksheet> list;
         internal Sheets(List<Worksheet> list) { this.list = list; }
-        public int Count { get { return list.Count; } }
-        public Worksheet this[object index]
-        {
-            get { return index is string ? list.First(s => s.Name == (string)index) : list[Convert.ToInt32(index) - 1]; }
-        }
+        public Worksheet this[object index] { get { return list[Convert.ToInt32(index) - 1]; } }
     }
 
     public class Worksheet
@@ -57,7 +53,6 @@ namespace Microsoft.Office.Interop.Excel
         internal int SelectedRow = 1, SelectedColumn = 1;
         internal Worksheet(Workbook book) { this.book = book; }
 
-        public string Name { get; set; }
         /// <summary>Range["A1"] or Range["A1", "D5"].</summary>
         public RangeIndexer Range { get { return new RangeIndexer(this); } }
         /// <summary>Cells[row, column], counted from 1.</summary>

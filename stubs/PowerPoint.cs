@@ -12,8 +12,8 @@ namespace Microsoft.Office.Interop.PowerPoint
 {
     public enum PpSelectionType { ppSelectionNone = 0, ppSelectionSlides = 1, ppSelectionShapes = 2, ppSelectionText = 3 }
     public enum PpPasteDataType { ppPasteDefault = 0, ppPasteEnhancedMetafile = 2, ppPastePNG = 6 }
-    public enum PpShapeFormat { ppShapeFormatGIF = 0, ppShapeFormatJPG = 1, ppShapeFormatPNG = 2, ppShapeFormatBMP = 3 }
-    public enum PpExportMode { ppRelativeToSlide = 1, ppClipRelativeToSlide = 2, ppScaleToFit = 3, ppScaleXY = 4 }
+    public enum PpShapeFormat { ppShapeFormatJPG = 1, ppShapeFormatPNG = 2 }
+    public enum PpExportMode { ppRelativeToSlide = 1 }
 
     public class Application
     {
@@ -241,11 +241,11 @@ namespace Microsoft.Office.Interop.PowerPoint
         }
 
         /// <summary>Replaces the shapes by one freeform: see README for the plain geometry.</summary>
-        public void MergeShapes(MsoMergeCmd MergeCmd, Shape PrimaryShape = null)
+        public void MergeShapes(MsoMergeCmd MergeCmd)
         {
             List<Shape> items = Live;
             if (items.Count < 2) throw new COMException("MergeShapes needs two or more shapes.");
-            Shape first = PrimaryShape ?? items[0];
+            Shape first = items[0];
             RectangleF box;
             if (MergeCmd == MsoMergeCmd.msoMergeIntersect)
             {
@@ -375,29 +375,20 @@ namespace Microsoft.Office.Interop.PowerPoint
         }
     }
 
-    public class Placeholders : IEnumerable
+    public class Placeholders
     {
         private readonly List<Shape> list;
         internal Placeholders(List<Shape> list) { this.list = list; }
         public int Count { get { return list.Count; } }
         public Shape this[int index] { get { return list[index - 1]; } }
-        public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
     }
 
-    public class GroupShapes : IEnumerable
+    public class GroupShapes
     {
         private readonly Shape group;
         internal GroupShapes(Shape group) { this.group = group; }
         public int Count { get { return group.Children.Count; } }
-        public Shape this[object index]
-        {
-            get
-            {
-                if (index is string) return group.Children.First(s => s.Name == (string)index);
-                return group.Children[Convert.ToInt32(index) - 1];
-            }
-        }
-        public IEnumerator GetEnumerator() { return group.Children.ToList().GetEnumerator(); }
+        public Shape this[object index] { get { return group.Children[Convert.ToInt32(index) - 1]; } }
     }
 
     public class FillFormat
@@ -454,8 +445,6 @@ namespace Microsoft.Office.Interop.PowerPoint
     public class Sequence : IEnumerable
     {
         internal readonly List<Effect> List = new List<Effect>();
-        public int Count { get { return List.Count; } }
-        public Effect this[int index] { get { return List[index - 1]; } }
         public IEnumerator GetEnumerator() { return List.GetEnumerator(); }
 
         /// <summary>Index -1 adds the effect at the end.</summary>

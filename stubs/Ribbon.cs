@@ -33,25 +33,11 @@ namespace Microsoft.Office.Tools.Ribbon
     /// <summary>The argument of a control's Click.</summary>
     public class RibbonControlEventArgs : EventArgs
     {
-        public RibbonControlEventArgs(RibbonControl control)
-        {
-            Control = control;
-        }
-
-        /// <summary>The control that was clicked.</summary>
-        public RibbonControl Control { get; private set; }
     }
 
     /// <summary>The argument of the ribbon's Load.</summary>
     public class RibbonUIEventArgs : EventArgs
     {
-        public RibbonUIEventArgs(RibbonBase ribbon)
-        {
-            Ribbon = ribbon;
-        }
-
-        /// <summary>The ribbon that was loaded.</summary>
-        public RibbonBase Ribbon { get; private set; }
     }
 
     /// <summary>Creates the ribbon's controls, as VSTO's designer code calls it.</summary>
@@ -95,29 +81,25 @@ namespace Microsoft.Office.Tools.Ribbon
             RibbonUIEventHandler handler = Load;
             if (handler != null)
             {
-                handler(this, new RibbonUIEventArgs(this));
+                handler(this, new RibbonUIEventArgs());
             }
         }
 
         public void SuspendLayout() { }
         public void ResumeLayout(bool performLayout) { }
-        public void PerformLayout() { }
     }
 
     /// <summary>
     /// The ribbons of an add-in (Globals.Ribbons): the add-in adds each ribbon it creates, and
     /// the generated properties find them by type.
     /// </summary>
-    public class RibbonCollectionBase : IEnumerable<RibbonBase>
+    public class RibbonCollectionBase
     {
         private readonly List<RibbonBase> ribbons = new List<RibbonBase>();
 
         public RibbonCollectionBase(RibbonFactory factory)
         {
-            Factory = factory;
         }
-
-        public RibbonFactory Factory { get; private set; }
 
         public void Add(RibbonBase ribbon)
         {
@@ -137,9 +119,6 @@ namespace Microsoft.Office.Tools.Ribbon
             }
             return null;
         }
-
-        public IEnumerator<RibbonBase> GetEnumerator() { return ribbons.GetEnumerator(); }
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return ribbons.GetEnumerator(); }
     }
 
     /// <summary>What tabs, groups and controls share: a name, a label and whether it is shown.</summary>
@@ -157,11 +136,6 @@ namespace Microsoft.Office.Tools.Ribbon
         public void SuspendLayout() { }
         public void ResumeLayout(bool performLayout) { }
         public void PerformLayout() { }
-
-        public override string ToString()
-        {
-            return GetType().Name + " " + Name + " \"" + Label + "\"";
-        }
     }
 
     public class RibbonTab : RibbonComponent
@@ -201,7 +175,7 @@ namespace Microsoft.Office.Tools.Ribbon
             RibbonControlEventHandler handler = Click;
             if (handler != null)
             {
-                handler(this, new RibbonControlEventArgs(this));
+                handler(this, new RibbonControlEventArgs());
             }
         }
     }

@@ -263,11 +263,9 @@ namespace Microsoft.Office.Interop.PowerPoint
         public void ScaleHeight(float Factor, MsoTriState RelativeToOriginalSize, MsoScaleFrom fScale = MsoScaleFrom.msoScaleFromTopLeft)
         {
             float old = Height, h = old * Factor;
-            if (RelativeToOriginalSize == MsoTriState.msoTrue && Image != null) h = Image.Height * Factor;
             float t = Top;
             Height = h;
             if (fScale == MsoScaleFrom.msoScaleFromMiddle) Top = t - (h - old) / 2;
-            else if (fScale == MsoScaleFrom.msoScaleFromBottomRight) Top = t - (h - old);
         }
 
         /// <summary>An image of the shape at 1 px per point: a picture's own bitmap, other
@@ -282,19 +280,18 @@ namespace Microsoft.Office.Interop.PowerPoint
                 if (Fill.Visible == MsoTriState.msoTrue)
                     using (Graphics g = Graphics.FromImage(b)) g.Clear(OfficeStandIn.Render.ToColor(Fill.Color));
             }
-            ImageFormat format = Filter == PpShapeFormat.ppShapeFormatJPG ? ImageFormat.Jpeg : Filter == PpShapeFormat.ppShapeFormatBMP ? ImageFormat.Bmp : ImageFormat.Png;
+            ImageFormat format = Filter == PpShapeFormat.ppShapeFormatJPG ? ImageFormat.Jpeg : ImageFormat.Png;
             using (FileStream fs = new FileStream(OfficeStandIn.DeckFile.LocalPath(PathName), FileMode.Create)) b.Save(fs, format);
             b.Dispose();
         }
     }
 
-    public class ShapeNodes : IEnumerable
+    public class ShapeNodes
     {
         private readonly Shape shape;
         internal ShapeNodes(Shape shape) { this.shape = shape; }
         public int Count { get { return shape.Outline().Count; } }
         public ShapeNode this[int index] { get { return new ShapeNode(shape.Outline()[index - 1]); } }
-        public IEnumerator GetEnumerator() { return shape.Outline().Select(p => new ShapeNode(p)).GetEnumerator(); }
 
         /// <summary>Adds a node after node Index at (X1, Y1).</summary>
         public void Insert(int Index, MsoSegmentType SegmentType, MsoEditingType EditingType, float X1, float Y1, float X2 = 0, float Y2 = 0, float X3 = 0, float Y3 = 0)

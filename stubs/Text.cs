@@ -8,7 +8,7 @@ using Microsoft.Office.Core;
 
 namespace Microsoft.Office.Interop.PowerPoint
 {
-    public enum PpAutoSize { ppAutoSizeNone = 0, ppAutoSizeShapeToFitText = 1 }
+    public enum PpAutoSize { ppAutoSizeShapeToFitText = 1 }
 
     /// <summary>The format that one character carries.</summary>
     public class CharFormat

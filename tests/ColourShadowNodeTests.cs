@@ -19,18 +19,6 @@ namespace OneKeyTools.Tests
 
         private static string[] Names(int n) { return Enumerable.Range(1, n).Select(i => "S" + i).ToArray(); }
 
-        /// <summary>HSL (each 0–255) to R + G*256 + B*65536, by the usual HSL rules.</summary>
-        private static int Hsl(int h, int s, int l)
-        {
-            double H = h / 255.0, S = s / 255.0, L = l / 255.0, q = L < 0.5 ? L * (1 + S) : L + S - L * S, p = 2 * L - q;
-            Func<double, int> c = t =>
-            {
-                t = t < 0 ? t + 1 : t > 1 ? t - 1 : t;
-                return (int)Math.Round(255 * (S == 0 ? L : t < 1 / 6.0 ? p + (q - p) * 6 * t : t < 0.5 ? q : t < 2 / 3.0 ? p + (q - p) * (2 / 3.0 - t) * 6 : p));
-            };
-            return c(H + 1 / 3.0) + c(H) * 256 + c(H - 1 / 3.0) * 65536;
-        }
-
         private static int Rgb(string hex) { int v = Convert.ToInt32(hex, 16); return (v >> 16) + (v & 0xFF00) + ((v & 0xFF) << 16); }
 
         private static int[] Fills(System.Collections.IEnumerable r) { return r.Cast<PowerPoint.Shape>().Select(s => s.Fill.ForeColor.RGB).ToArray(); }
@@ -41,11 +29,9 @@ namespace OneKeyTools.Tests
             return Enumerable.Range(1, t.Text.Length).Select(i => t.Characters(i).Font.Color.RGB).ToArray();
         }
 
-        /// <summary>The first and last colours kept, the middle ones with the first's hue and S (or L) and the given L (or S).</summary>
-        private static int[] Expect(string first, string last, int h, int kept, int[] values, bool light)
-        {
-            return new[] { Rgb(first) }.Concat(values.Select(v => light ? Hsl(h, kept, v) : Hsl(h, v, kept))).Concat(new[] { Rgb(last) }).ToArray();
-        }
+        private static int[] Rgbs(params string[] hex) { return hex.Select(Rgb).ToArray(); }
+
+        private static PowerPoint.Shape[] Items(PowerPoint.Shape g) { return Enumerable.Range(1, g.GroupItems.Count).Select(i => g.GroupItems[i]).ToArray(); }
 
         [Fact]
         public void Button41SpreadsSaturationOverTextFillsLinesAndGroupItems()
@@ -54,19 +40,19 @@ namespace OneKeyTools.Tests
             AddInHost text = Host("shape type=textbox name=\"T\"", "text \"A\" color=#996666", "text \"BCD\"", "text \"E\" color=#CC3333",
                 "selection type=text slide=1 shapes=\"T\" start=1 length=5");
             text.Click("button41");
-            Assert.Equal(Expect("996666", "CC3333", 0, 128, new[] { 76, 101, 126 }, false), Chars(text.Shape("T")));
+            Assert.Equal(Rgbs("996666", "A65A5A", "B24E4E", "BF4141", "CC3333"), Chars(text.Shape("T")));
 
             AddInHost fills = Host(Boxes("fill=#{0}", "996666", "000000", "000000", "000000", "000000", "9A6565").Concat(new[] { Sel(Names(6)) }).ToArray());
             fills.Click("button41");
-            Assert.Equal(Expect("996666", "9A6565", 0, 128, new[] { 51, 52, 52, 51 }, false), Fills(fills.App.ActiveWindow.Selection.ShapeRange));
+            Assert.Equal(Rgbs("996666", "996767", "9A6666", "9A6666", "996767", "9A6565"), Fills(fills.App.ActiveWindow.Selection.ShapeRange));
 
             AddInHost lines = Host(Boxes("type=line line=#{0}", "996666", "000000", "CC3333").Concat(new[] { Sel(Names(3)) }).ToArray());
             lines.Click("button41");
-            Assert.Equal(Hsl(0, 102, 128), lines.Shape("S2").Line.ForeColor.RGB);
+            Assert.Equal(Rgb("B34D4D"), lines.Shape("S2").Line.ForeColor.RGB);
 
             AddInHost group = Host(new[] { "group name=\"G\"" }.Concat(Boxes("fill=#{0}", "996666", "000000", "000000", "CC3333")).Concat(new[] { "end", Sel("G") }).ToArray());
             group.Click("button41");
-            Assert.Equal(Expect("996666", "CC3333", 0, 128, new[] { 85, 119 }, false), Fills(group.Shape("G").GroupItems));
+            Assert.Equal(Rgbs("996666", "AA5656", "BB4545", "CC3333"), Fills(Items(group.Shape("G"))));
         }
 
         [Fact]
@@ -75,20 +61,20 @@ namespace OneKeyTools.Tests
             // #FF0000 is H0 S255 L128, #FF0404 H0 S255 L130, #FFCCCC H0 S255 L230.
             AddInHost text = Host("shape type=textbox name=\"T\"", "text \"A\" color=#FF0000", "text \"BCDE\"", "text \"F\" color=#FF0404", Sel("T"));
             text.Click("button42");
-            Assert.Equal(Expect("FF0000", "FF0404", 0, 255, new[] { 128, 129, 129, 128 }, true), Chars(text.Shape("T")));
+            Assert.Equal(Rgbs("FF0000", "FF0101", "FF0303", "FF0303", "FF0101", "FF0404"), Chars(text.Shape("T")));
 
             AddInHost fills = Host(Boxes("fill=#{0}", "FF0000", "00FF00", "00FF00", "FFCCCC").Concat(new[] { Sel(Names(4)) }).ToArray());
             fills.Click("button42");
-            Assert.Equal(Expect("FF0000", "FFCCCC", 0, 255, new[] { 162, 196 }, true), Fills(fills.App.ActiveWindow.Selection.ShapeRange));
+            Assert.Equal(Rgbs("FF0000", "FF4545", "FF8989", "FFCCCC"), Fills(fills.App.ActiveWindow.Selection.ShapeRange));
 
             AddInHost outlines = Host(Boxes("fill=none line=#{0}", "FF0000", "000000", "FFCCCC").Concat(new[] { Sel(Names(3)) }).ToArray());
             outlines.Click("button42");
-            Assert.Equal(Hsl(0, 255, 179), outlines.Shape("S2").Line.ForeColor.RGB);
+            Assert.Equal(Rgb("FF6767"), outlines.Shape("S2").Line.ForeColor.RGB);
             Assert.Equal(MsoTriState.msoFalse, outlines.Shape("S2").Fill.Visible);
 
             AddInHost group = Host(new[] { "group name=\"G\"" }.Concat(Boxes("fill=#{0}", "FF0404", "000000", "000000", "000000", "FF0000")).Concat(new[] { "end", Sel("G") }).ToArray());
             group.Click("button42");
-            Assert.Equal(Expect("FF0404", "FF0000", 0, 255, new[] { 130, 129, 129 }, true), Fills(group.Shape("G").GroupItems));
+            Assert.Equal(Rgbs("FF0404", "FF0505", "FF0303", "FF0303", "FF0000"), Fills(Items(group.Shape("G"))));
         }
 
         [Fact]
@@ -218,7 +204,7 @@ namespace OneKeyTools.Tests
 
         private static string Nodes(PowerPoint.Shape s)
         {
-            return string.Join(";", s.Nodes.Cast<PowerPoint.ShapeNode>().Select(n => n.Points[1, 1] + "," + n.Points[1, 2]));
+            return string.Join(";", Enumerable.Range(1, s.Nodes.Count).Select(i => s.Nodes[i].Points[1, 1] + "," + s.Nodes[i].Points[1, 2]));
         }
 
         [Fact]
@@ -232,9 +218,9 @@ namespace OneKeyTools.Tests
             Assert.Equal("300,100;400,100;400,100;300,100", Nodes(host.Shape("R")));
             Assert.Equal(MsoShapeType.msoFreeform, host.Shape("R").Type);
             PowerPoint.GroupShapes items = host.Shape("G").GroupItems;
-            Assert.Equal("0,300;50,300;100,315;100,400", Nodes(items["GF"]));
-            Assert.Equal("200,300;250,300;250,300;200,300", Nodes(items["GR"]));
-            Assert.Equal(MsoShapeType.msoFreeform, items["GR"].Type);
+            Assert.Equal("0,300;50,300;100,315;100,400", Nodes(items[1]));
+            Assert.Equal("200,300;250,300;250,300;200,300", Nodes(items[2]));
+            Assert.Equal(MsoShapeType.msoFreeform, items[2].Type);
 
             Assert.Equal(new[] { "请先选中矢量形状" }, Host().Click("button129"));
         }

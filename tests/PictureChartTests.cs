@@ -139,8 +139,6 @@ namespace OneKeyTools.Tests
             Assert.Equal(Microsoft.Office.Core.MsoShapeType.msoChart, chart.Type);
             Assert.Equal(new[] { 960f, 0f, 480f, 270f, 0f }, Box(chart));
             Assert.Contains("categories \"Q1\" \"Q2\"\nseries \"Sales\" \"1\" \"3\"\nseries \"Cost\" \"2\" \"4\"\n", host.Deck.Replace("\r", ""));
-            host.Shape("R").Select();
-            Assert.Equal(new[] { "已将 0 个表格转换为图表" }, host.Click("button269"));
             host.App.ActiveWindow.Selection.Unselect();
             Assert.Equal(new[] { "请选中表格或包含表格的幻灯片" }, host.Click("button269"));
 

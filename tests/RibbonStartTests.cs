@@ -31,32 +31,50 @@ namespace OneKeyTools.Tests
         [Fact]
         public void Button247TogglesTab1AndSavesIt()
         {
+            int saved = Settings.Default.tab1;
             Settings.Default.tab1 = 1;
-            AddInHost host = new AddInHost(Deck);
-            Assert.Equal("隐藏主卡", host.Ribbon.button247.Label);
-            host.Click("button247");
-            Assert.False(host.Ribbon.tab1.Visible);
-            Assert.Equal("显示主卡", host.Ribbon.button247.Label);
-            Settings.Default.Reload();
-            Assert.Equal(0, Settings.Default.tab1);
-            host.Click("button247");
-            Assert.True(host.Ribbon.tab1.Visible);
-            Settings.Default.Reload();
-            Assert.Equal(1, Settings.Default.tab1);
+            try
+            {
+                AddInHost host = new AddInHost(Deck);
+                Assert.Equal("隐藏主卡", host.Ribbon.button247.Label);
+                host.Click("button247");
+                Assert.False(host.Ribbon.tab1.Visible);
+                Assert.Equal("显示主卡", host.Ribbon.button247.Label);
+                Settings.Default.Reload();
+                Assert.Equal(0, Settings.Default.tab1);
+                host.Click("button247");
+                Assert.True(host.Ribbon.tab1.Visible);
+                Settings.Default.Reload();
+                Assert.Equal(1, Settings.Default.tab1);
+            }
+            finally
+            {
+                Settings.Default.tab1 = saved;
+                Settings.Default.Save();
+            }
         }
 
         [Fact]
         public void CheckBox1SavesReplace()
         {
+            int saved = Settings.Default.Replace;
             Settings.Default.Replace = 0;
-            AddInHost host = new AddInHost(Deck);
-            Assert.False(host.Ribbon.checkBox1.Checked);
-            host.Click("checkBox1");
-            Settings.Default.Reload();
-            Assert.Equal(1, Settings.Default.Replace);
-            host.Click("checkBox1");
-            Settings.Default.Reload();
-            Assert.Equal(0, Settings.Default.Replace);
+            try
+            {
+                AddInHost host = new AddInHost(Deck);
+                Assert.False(host.Ribbon.checkBox1.Checked);
+                host.Click("checkBox1");
+                Settings.Default.Reload();
+                Assert.Equal(1, Settings.Default.Replace);
+                host.Click("checkBox1");
+                Settings.Default.Reload();
+                Assert.Equal(0, Settings.Default.Replace);
+            }
+            finally
+            {
+                Settings.Default.Replace = saved;
+                Settings.Default.Save();
+            }
         }
 
         [Fact]

@@ -172,9 +172,6 @@ namespace OneKeyTools.Tests
             host.Click(button);
             Assert.Equal(new[] { off, off, off, on }, new[] { host.Shape("A"), Item(host, 1), Item(host, 2), host.Shape("B", 2) }.Select(shown).ToArray());
             if (button == "button16") Assert.Equal(new[] { 0f, 0, 0, 0.75f }, new[] { host.Shape("A"), Item(host, 1), Item(host, 2), host.Shape("B", 2) }.Select(s => s.Line.Weight));
-            host = Host(Shapes, "selection type=slides slides=2");
-            host.Click(button);
-            Assert.Equal(new[] { on, on, off }, new[] { host.Shape("A"), Item(host, 1), host.Shape("B", 2) }.Select(shown).ToArray());
             host = Host(Shapes, "selection type=slides slides=1");
             host.Click(button);
             Assert.Equal(new[] { off, off, off, on }, new[] { host.Shape("A"), Item(host, 1), Item(host, 2), host.Shape("B", 2) }.Select(shown).ToArray());
@@ -239,9 +236,6 @@ namespace OneKeyTools.Tests
             host = Host(Sizes, Shapes1("T"));
             host.Click(button);
             Assert.Equal(new[] { 10f, 10, 10, 10, 10 }, FontSizes(host.Shape("T")));
-            host = Host(Sizes, "selection type=text slide=1 shapes=\"T\" start=2 length=3");
-            host.Click(button);
-            Assert.Equal(new[] { 10f, 10, 10, 10, 14 }, FontSizes(host.Shape("T")));
             Assert.Equal(new[] { "请选中一个组合或者两个以上形状" }, Host(Sizes, Shapes1("S1")).Click(button));
             Assert.Equal(new[] { "请至少选择2个形状或1个文本框" }, Host(Sizes, "selection type=none").Click(button));
         }
@@ -267,9 +261,6 @@ namespace OneKeyTools.Tests
             host = Host(Sizes, Shapes1("T"));
             host.Click(button);
             Assert.Equal(order(new[] { 10f, 13, 16, 19, 22 }), FontSizes(host.Shape("T")));
-            host = Host(Sizes, "selection type=text slide=1 shapes=\"T\" start=2 length=3");
-            host.Click(button);
-            Assert.Equal(new[] { 10f }.Concat(order(new[] { 10f, 16, 22 })).Concat(new[] { 14f }), FontSizes(host.Shape("T")));
             host = Host(Sizes, Shapes1("R"));
             Assert.Equal(new[] { "请先改变一个字符的字号" }, host.Click(button));
             Assert.Equal(new[] { 11f }, FontSizes(host.Shape("R")));

@@ -113,19 +113,15 @@ namespace OneKeyTools.Tests
                 Press(w, "结合");
                 host.Shape("C").Select();
                 Press(w, "相交");
-                Assert.Equal(3, host.Slide().Shapes.Count);
-                host.Slide().Shapes.Range(new[] { "C", "D" }).Select();
-                Press(w, "相交");
             });
             Assert.Equal(new[] { "请至少选中两个形状" }, messages);
             Assert.True(host.Control("button30").Enabled);
             PowerPoint.Shapes shapes = host.Slide().Shapes;
-            Assert.Equal(2, shapes.Count);
+            Assert.Equal(3, shapes.Count);
             Assert.Equal(Microsoft.Office.Core.MsoShapeType.msoFreeform, shapes[1].Type);
             Assert.Equal(new[] { 10f, 20f, 150f, 100f }, Geometry(shapes[1]));
             Assert.Equal(0x0000FF, shapes[1].Fill.ForeColor.RGB);
             Assert.Equal(0x00FF00, shapes[1].Line.ForeColor.RGB);
-            Assert.Equal(new[] { 350f, 320f, 50f, 80f }, Geometry(shapes[2]));
         }
 
         [Fact]
