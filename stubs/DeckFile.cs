@@ -289,7 +289,7 @@ namespace OfficeStandIn
                 w.WriteLine("slide background=" + Hex(slide.Background.Fill.ForeColor.RGB));
                 foreach (Shape s in slide.Shapes.List) WriteShape(s, w, "");
                 foreach (Effect e in slide.TimeLine.MainSequence)
-                    w.WriteLine("effect shape=" + Q(e.Shape.Name) + " effect=" + e.EffectType + " trigger=" + e.Trigger + " exit=" + (e.Exit == MsoTriState.msoTrue ? "1" : "0")
+                    w.WriteLine("effect shape=" + Q(e.Shape.Name) + " effect=" + e.EffectType + " trigger=" + e.Timing.TriggerType + " exit=" + (e.Exit == MsoTriState.msoTrue ? "1" : "0")
                         + " duration=" + N(e.Timing.Duration) + " repeat=" + N(e.Timing.RepeatCount) + " delay=" + N(e.Timing.TriggerDelayTime));
             }
             if (app.ClipboardShapes.Count > 0)
@@ -336,9 +336,7 @@ namespace OfficeStandIn
             if (s.Store != null && s.TextFrame.AutoSize == PpAutoSize.ppAutoSizeShapeToFitText) b.Append(" autosize=1");
             if (s.ThreeD.Visible == MsoTriState.msoTrue || s.ThreeD.Depth != 0) b.Append(" threed=" + ThreeD(s.ThreeD));
             if (s.TextThreeD.Visible == MsoTriState.msoTrue || s.TextThreeD.Depth != 0) b.Append(" textthreed=" + ThreeD(s.TextThreeD));
-            PictureFormat c = s.PictureFormat;
-            if (c.CropLeft != 0 || c.CropTop != 0 || c.CropRight != 0 || c.CropBottom != 0)
-                b.Append(" crop=" + string.Join(",", new[] { c.CropLeft, c.CropTop, c.CropRight, c.CropBottom }.Select(N)));
+            if (s.PictureFormat.Crops.Any(v => v != 0)) b.Append(" crop=" + string.Join(",", s.PictureFormat.Crops.Select(N)));
             if (s.Points != null) b.Append(" nodes=" + string.Join(";", s.Points.Select(pt => N(pt.X) + "," + N(pt.Y))));
             if (s.Image != null)
                 using (MemoryStream ms = new MemoryStream()) { s.Image.Save(ms, ImageFormat.Png); b.Append(" png=" + Convert.ToBase64String(ms.ToArray())); }

@@ -447,12 +447,13 @@ namespace Microsoft.Office.Interop.PowerPoint
         internal readonly List<Effect> List = new List<Effect>();
         public IEnumerator GetEnumerator() { return List.GetEnumerator(); }
 
-        /// <summary>Index -1 adds the effect at the end.</summary>
+        /// <summary>Adds the effect at the end, as Index -1 asks.</summary>
         public Effect AddEffect(Shape Shape, MsoAnimEffect effectId, MsoAnimateByLevel Level = MsoAnimateByLevel.msoAnimateLevelNone,
             MsoAnimTriggerType trigger = MsoAnimTriggerType.msoAnimTriggerOnPageClick, int Index = -1)
         {
-            Effect e = new Effect { Shape = Shape, EffectType = effectId, Trigger = trigger };
-            if (Index == -1 || Index > List.Count) List.Add(e); else List.Insert(Index - 1, e);
+            Effect e = new Effect { Shape = Shape, EffectType = effectId };
+            e.Timing.TriggerType = trigger;
+            List.Add(e);
             return e;
         }
     }
@@ -461,7 +462,6 @@ namespace Microsoft.Office.Interop.PowerPoint
     {
         public Shape Shape { get; internal set; }
         public MsoAnimEffect EffectType { get; internal set; }
-        internal MsoAnimTriggerType Trigger { get { return Timing.TriggerType; } set { Timing.TriggerType = value; } }
         public MsoTriState Exit { get; set; } = MsoTriState.msoFalse;
         public Timing Timing { get; } = new Timing();
     }
@@ -520,8 +520,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 
     public class ChartData
     {
-        private readonly Application app;
-        internal ChartData(Application app) { this.app = app; Workbook = Excel.Workbook.NewChartWorkbook(app); }
+        internal ChartData(Application app) { Workbook = Excel.Workbook.NewChartWorkbook(app); }
         public Excel.Workbook Workbook { get; private set; }
         internal Excel.Worksheet Sheet { get { return Workbook.Worksheets[1]; } }
         public void Activate() { }

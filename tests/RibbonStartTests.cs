@@ -28,13 +28,28 @@ namespace OneKeyTools.Tests
             }
         }
 
+        /// <summary>Runs a test whose clicks save the user's settings, and saves the earlier ones back.</summary>
+        private static void KeepingSettings(System.Action test)
+        {
+            int tab1 = Settings.Default.tab1, replace = Settings.Default.Replace;
+            try
+            {
+                test();
+            }
+            finally
+            {
+                Settings.Default.tab1 = tab1;
+                Settings.Default.Replace = replace;
+                Settings.Default.Save();
+            }
+        }
+
         [Fact]
         public void Button247TogglesTab1AndSavesIt()
         {
-            int saved = Settings.Default.tab1;
-            Settings.Default.tab1 = 1;
-            try
+            KeepingSettings(() =>
             {
+                Settings.Default.tab1 = 1;
                 AddInHost host = new AddInHost(Deck);
                 Assert.Equal("隐藏主卡", host.Ribbon.button247.Label);
                 host.Click("button247");
@@ -46,21 +61,15 @@ namespace OneKeyTools.Tests
                 Assert.True(host.Ribbon.tab1.Visible);
                 Settings.Default.Reload();
                 Assert.Equal(1, Settings.Default.tab1);
-            }
-            finally
-            {
-                Settings.Default.tab1 = saved;
-                Settings.Default.Save();
-            }
+            });
         }
 
         [Fact]
         public void CheckBox1SavesReplace()
         {
-            int saved = Settings.Default.Replace;
-            Settings.Default.Replace = 0;
-            try
+            KeepingSettings(() =>
             {
+                Settings.Default.Replace = 0;
                 AddInHost host = new AddInHost(Deck);
                 Assert.False(host.Ribbon.checkBox1.Checked);
                 host.Click("checkBox1");
@@ -69,12 +78,7 @@ namespace OneKeyTools.Tests
                 host.Click("checkBox1");
                 Settings.Default.Reload();
                 Assert.Equal(0, Settings.Default.Replace);
-            }
-            finally
-            {
-                Settings.Default.Replace = saved;
-                Settings.Default.Save();
-            }
+            });
         }
 
         [Fact]

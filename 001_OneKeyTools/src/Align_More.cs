@@ -27,17 +27,11 @@ namespace OneKeyTools
         //以第一个形状为准，保持中心不变，统一宽度(width为true)或高度(width为false)
         private void SameSize(bool width)
         {
-            PowerPoint.Selection sel = Globals.ThisAddIn.Application.ActiveWindow.Selection;
-            if (sel.Type != PowerPoint.PpSelectionType.ppSelectionShapes)
-            {
-                MessageBox.Show("请先选中形状");
-                return;
-            }
             //选中了多个形状或组合/组合子形状
-            PowerPoint.ShapeRange shapeRng = sel.ShapeRange;
-            if (sel.HasChildShapeRange == true)
+            PowerPoint.ShapeRange shapeRng = Globals.ThisAddIn.SelectedShapes();
+            if (shapeRng == null)
             {
-                shapeRng = sel.ChildShapeRange;
+                return;
             }
             int shapeCount = shapeRng.Count;
             //如果选中一个组合

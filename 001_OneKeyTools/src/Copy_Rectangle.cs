@@ -15,16 +15,10 @@ namespace OneKeyTools
         //矩阵式复制：原形状为左上角，按行数×列数复制
         private void button1_Click(object sender, EventArgs e)
         {
-            PowerPoint.Selection sel = Globals.ThisAddIn.Application.ActiveWindow.Selection;
-            if (sel.Type != PowerPoint.PpSelectionType.ppSelectionShapes)
+            PowerPoint.ShapeRange shapeRng = Globals.ThisAddIn.SelectedShapes();
+            if (shapeRng == null)
             {
-                MessageBox.Show("请先选中形状");
                 return;
-            }
-            PowerPoint.ShapeRange shapeRng = sel.ShapeRange;
-            if (sel.HasChildShapeRange == true)
-            {
-                shapeRng = sel.ChildShapeRange;
             }
             if (shapeRng.Count != 1)
             {

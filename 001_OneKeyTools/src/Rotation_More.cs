@@ -15,19 +15,13 @@ namespace OneKeyTools
         //递增旋转：第i个形状的角度 = 第1个形状的角度 + 步长 × (i - 1)
         private void button1_Click(object sender, EventArgs e)
         {
-            PowerPoint.Selection sel = Globals.ThisAddIn.Application.ActiveWindow.Selection;
-            if (sel.Type != PowerPoint.PpSelectionType.ppSelectionShapes)
+            //选中了多个形状或组合/组合子形状
+            PowerPoint.ShapeRange shapeRng = Globals.ThisAddIn.SelectedShapes();
+            if (shapeRng == null)
             {
-                MessageBox.Show("请先选中形状");
                 return;
             }
             float step = (float)numericUpDown1.Value;
-            //选中了多个形状或组合/组合子形状
-            PowerPoint.ShapeRange shapeRng = sel.ShapeRange;
-            if (sel.HasChildShapeRange == true)
-            {
-                shapeRng = sel.ChildShapeRange;
-            }
             int shapeCount = shapeRng.Count;
             //如果选中一个组合
             if (shapeCount == 1)

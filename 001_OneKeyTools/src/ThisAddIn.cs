@@ -13,6 +13,18 @@ namespace OneKeyTools
         {
         }
 
+        //窗口所操作的形状：选中的形状或组合子形状；未选中形状时提示并返回null
+        internal PowerPoint.ShapeRange SelectedShapes()
+        {
+            PowerPoint.Selection sel = Application.ActiveWindow.Selection;
+            if (sel.Type != PowerPoint.PpSelectionType.ppSelectionShapes)
+            {
+                System.Windows.Forms.MessageBox.Show("请先选中形状");
+                return null;
+            }
+            return sel.HasChildShapeRange ? sel.ChildShapeRange : sel.ShapeRange;
+        }
+
         #region VSTO 生成的代码
 
         /// <summary>
