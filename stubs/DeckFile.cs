@@ -233,7 +233,7 @@ namespace OfficeStandIn
             Selection sel = app.ActiveWindow.Selection;
             switch (l.Word)
             {
-                case "view": app.ActiveWindow.View.Slide = slide; break;
+                case "view": app.ActiveWindow.View.Slide = slide; app.ActiveWindow.View.Sorter = l["type"] == "sorter"; break;
                 case "effect":
                     Effect e = slide.TimeLine.MainSequence.AddEffect(Find(slide, l["shape"]), (MsoAnimEffect)Enum.Parse(typeof(MsoAnimEffect), l["effect"]),
                         MsoAnimateByLevel.msoAnimateLevelNone, (MsoAnimTriggerType)Enum.Parse(typeof(MsoAnimTriggerType), l["trigger"]));
@@ -299,8 +299,9 @@ namespace OfficeStandIn
                 w.WriteLine("end");
             }
             Selection sel = app.ActiveWindow.Selection;
-            Slide view = app.ActiveWindow.View.Slide;
-            if (view != null) w.WriteLine("view slide=" + view.SlideIndex);
+            Slide view = app.ActiveWindow.View.Sorter ? null : app.ActiveWindow.View.Slide;
+            if (app.ActiveWindow.View.Sorter) w.WriteLine("view type=sorter");
+            else if (view != null) w.WriteLine("view slide=" + view.SlideIndex);
             switch (sel.Type)
             {
                 case PpSelectionType.ppSelectionSlides:

@@ -80,7 +80,15 @@ namespace Microsoft.Office.Interop.PowerPoint
 
     public class View
     {
-        public Slide Slide { get; set; }
+        private Slide slide;
+        /// <summary>The slide sorter view (deck: view type=sorter) has no current slide: reading
+        /// Slide there throws, as in PowerPoint.</summary>
+        internal bool Sorter;
+        public Slide Slide
+        {
+            get { if (Sorter) throw new COMException("This view has no current slide."); return slide; }
+            set { slide = value; }
+        }
     }
 
     public class Selection

@@ -296,21 +296,21 @@ namespace Microsoft.Office.Interop.PowerPoint
         /// <summary>Adds a node after node Index at (X1, Y1).</summary>
         public void Insert(int Index, MsoSegmentType SegmentType, MsoEditingType EditingType, float X1, float Y1, float X2 = 0, float Y2 = 0, float X3 = 0, float Y3 = 0)
         {
-            if (shape.Type == MsoShapeType.msoGroup) return;
+            if (shape.Type == MsoShapeType.msoGroup) throw new COMException("This member can only be accessed for a single shape.");
             shape.MakeFreeform();
             shape.Points.Insert(Index, new PointF(X1, Y1));
         }
 
         public void Delete(int Index)
         {
-            if (shape.Type == MsoShapeType.msoGroup) return;
+            if (shape.Type == MsoShapeType.msoGroup) throw new COMException("This member can only be accessed for a single shape.");
             shape.MakeFreeform();
             shape.Points.RemoveAt(Index - 1);
         }
 
         public void SetPosition(int Index, float X1, float Y1)
         {
-            if (shape.Type == MsoShapeType.msoGroup) return;
+            if (shape.Type == MsoShapeType.msoGroup) throw new COMException("This member can only be accessed for a single shape.");
             shape.MakeFreeform();
             shape.Points[Index - 1] = new PointF(X1, Y1);
         }

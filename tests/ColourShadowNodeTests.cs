@@ -89,6 +89,9 @@ namespace OneKeyTools.Tests
             Assert.Equal(new[] { "所选的第一个和最后一个颜色的H值相同，不能进行H补色" }, equal.Click("button41"));
             Assert.Equal(new[] { "所选的第一个和最后一个颜色的L值相同，不能进行L补色" }, equal.Click("button42"));
             Assert.Equal(0, equal.Shape("S2").Fill.ForeColor.RGB);
+
+            AddInHost slides = Host("slide", "selection type=slides slides=1,2");
+            Assert.Empty(slides.Click("button41").Concat(slides.Click("button42")));
         }
 
         private static string[] Guides(AddInHost h, int slide = 1)
@@ -112,7 +115,7 @@ namespace OneKeyTools.Tests
             line.Click("button86");
             Assert.Equal(new[] { "60,60,0,0,000000,dash", "90,60,0,0,000000,dash" }, Guides(line));
 
-            AddInHost slides = new AddInHost("slide background=#FFFFFF", "slide background=#202020", "selection type=slides slides=1,2");
+            AddInHost slides = new AddInHost("slide background=#FFFFFF", "slide background=#202020", "view type=sorter", "selection type=slides slides=1,2");
             slides.Click("button86");
             Assert.Equal(new[] { "320,0,0,540,000000,dash", "640,0,0,540,000000,dash" }, Guides(slides, 1));
             Assert.Equal(new[] { "320,0,0,540,FFFFFF,dash", "640,0,0,540,FFFFFF,dash" }, Guides(slides, 2));
@@ -129,7 +132,7 @@ namespace OneKeyTools.Tests
             dark.Click("button87");
             Assert.Equal(new[] { "100,80,300,0,FFFFFF,dash", "100,110,300,0,FFFFFF,dash" }, Guides(dark));
 
-            AddInHost slides = new AddInHost("slide background=#202020", "slide background=#FFFFFF", "selection type=slides slides=2");
+            AddInHost slides = new AddInHost("slide background=#202020", "slide background=#FFFFFF", "view type=sorter", "selection type=slides slides=2");
             slides.Click("button87");
             Assert.Empty(Guides(slides, 1));
             Assert.Equal(new[] { "0,180,960,0,000000,dash", "0,360,960,0,000000,dash" }, Guides(slides, 2));
@@ -159,6 +162,11 @@ namespace OneKeyTools.Tests
             Assert.Equal(new object[] { 420.0, 100.0, 196.0, 200.0, "ff4472c4", "ff223962", "ff223962" }, Shadow(pictures[1], 30, 100));
             Assert.All(pictures, p => Assert.Equal(new object[] { MsoAutoShapeType.msoShapeRoundedRectangle, 0xF2F2F2 }, new object[] { p.AutoShapeType, p.Fill.ForeColor.RGB }));
             Assert.All(new[] { "S", "W", "R" }, n => Assert.Equal(MsoTriState.msoFalse, host.Shape(n).ThreeD.Visible));
+
+            // A shape picked inside a group keeps its name, and its picture goes beside it.
+            host = Host("group name=\"G\"", "shape name=\"A\" left=100 top=100 width=60 height=60 fill=#4472C4", "shape name=\"B\" left=300", "end", Sel("A"));
+            Assert.Empty(host.Click("button75"));
+            Assert.Equal(new object[] { "A", 160f, 100f }, new object[] { Items(host.Shape("G"))[0].Name, Pictures(host)[0].Left, Pictures(host)[0].Top });
         }
 
         [Fact]
@@ -176,6 +184,10 @@ namespace OneKeyTools.Tests
             Assert.Equal(new object[] { 200f, 300f, 100f, 40f, 0xFF00 }, new object[] { pictures[1].Left, pictures[1].Top, pictures[1].Width, pictures[1].Height,
                 host.App.ClipboardShapes[0].TextFrame2.ThreeD.ExtrusionColor.RGB });
             Assert.Equal(MsoTriState.msoFalse, host.Shape("T").TextFrame2.ThreeD.Visible);
+
+            host = Host("group name=\"G\"", "shape type=textbox name=\"T\" left=300 top=50 width=120 height=40", "text \"Hi\"", "shape name=\"B\"", "end", Sel("T"));
+            Assert.Empty(host.Click("button76"));
+            Assert.Equal(new object[] { "T", 420f, 50f }, new object[] { Items(host.Shape("G"))[0].Name, Pictures(host)[0].Left, Pictures(host)[0].Top });
         }
 
         private static string[] Effects(AddInHost h)

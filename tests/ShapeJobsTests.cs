@@ -151,7 +151,7 @@ namespace OneKeyTools.Tests
             AddInHost host = Host(Shapes, Shapes1("A"));
             host.Click("button14");
             Assert.Equal(new[] { "A", "G" }, Names(host, 1));
-            host = Host(Shapes, "selection type=slides slides=2");
+            host = Host(Shapes.Concat(new[] { "view type=sorter" }).ToArray(), "selection type=slides slides=2");
             host.Click("button14");
             Assert.Equal(new[] { "A", "G", "P" }, Names(host, 1));
             Assert.Equal(new[] { "B" }, Names(host, 2));

@@ -67,7 +67,7 @@ namespace OneKeyTools
                 else
                 {
                     //如果相差颜色梯度大于等于字数间隔，比如8个字间有7个空格，第一个和第八个相减可以大于等于7
-                    if (Math.Abs(stop_s - start_s) >= Total_Char_Count - 2)
+                    if (Math.Abs(stop_s - start_s) >= Total_Char_Count - 1)
                     {
                         // Integer division truncates toward zero, so the middle ones can stop
                         // short of stop_s. For example, start_s 40, stop_s 100 and 5 characters
@@ -113,7 +113,7 @@ namespace OneKeyTools
                     }
                 }
             }
-            else if (selection.Type == PpSelectionType.ppSelectionShapes || selection.ShapeRange[1].Type == MsoShapeType.msoGroup && (selection.ShapeRange.Count == 1 || (selection.ShapeRange[1].Type == MsoShapeType.msoFreeform || selection.ShapeRange[1].Type == MsoShapeType.msoAutoShape || selection.ShapeRange[1].Type == MsoShapeType.msoPicture || selection.ShapeRange[1].Type == MsoShapeType.msoLine) && selection.ShapeRange.Count >= 3))//如果选中的是件形状
+            else if (selection.Type == PpSelectionType.ppSelectionShapes && (selection.ShapeRange[1].Type == MsoShapeType.msoGroup && selection.ShapeRange.Count == 1 || (selection.ShapeRange[1].Type == MsoShapeType.msoFreeform || selection.ShapeRange[1].Type == MsoShapeType.msoAutoShape || selection.ShapeRange[1].Type == MsoShapeType.msoPicture || selection.ShapeRange[1].Type == MsoShapeType.msoLine) && selection.ShapeRange.Count >= 3))//如果选中的是件形状
             {
                 ShapeRange ShapeRange1 = selection.ShapeRange;
                 // When shapes inside a group are selected, those child shapes replace the
@@ -178,7 +178,7 @@ namespace OneKeyTools
                         else
                         {
                             //如果相差颜色梯度大于等于形状数间隔，比如8个字间有7个空格，第一个和第八个相减可以大于等于7
-                            if (Math.Abs(stop_s - start_s) >= Total_Shape_Count - 2)
+                            if (Math.Abs(stop_s - start_s) >= Total_Shape_Count - 1)
                             {
                                 // Same truncating step as for text. The fill and outline loops
                                 // below use the same saturation sequence and differ only in which
@@ -315,7 +315,7 @@ namespace OneKeyTools
                     else
                     {
                         //如果相差颜色梯度大于等于形状数间隔，比如8个字间有7个空格，第一个和第八个相减可以大于等于7
-                        if (Math.Abs(stop_s - start_s) >= Total_Shape_Count - 2)
+                        if (Math.Abs(stop_s - start_s) >= Total_Shape_Count - 1)
                         {
                             int color_s_sub = (int)((stop_s - start_s) / (Total_Shape_Count - 1));//两颜色之间的颜色s梯度
                                                                                                   //第2-7个梯度颜色

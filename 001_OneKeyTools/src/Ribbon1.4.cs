@@ -61,7 +61,7 @@ namespace OneKeyTools
                     MessageBox.Show("所选的第一个和最后一个颜色的L值相同，不能进行L补色");//报错
                 }
                 else
-                if (Math.Abs(lfin - lbeg) >= (num - 2))
+                if (Math.Abs(lfin - lbeg) >= (num - 1))
                 {
                     // Integer division truncates toward zero. With lbeg 40, lfin 100 and num 5 the
                     // step is 15, so the middle items get 55, 70 and 85, and the last keeps its
@@ -109,7 +109,7 @@ namespace OneKeyTools
                     }
                 }//填补无法被整除的部分
             }
-            else if (selection.Type == PpSelectionType.ppSelectionShapes || selection.ShapeRange[1].Type == MsoShapeType.msoGroup && (selection.ShapeRange.Count == 1 || 
+            else if (selection.Type == PpSelectionType.ppSelectionShapes && (selection.ShapeRange[1].Type == MsoShapeType.msoGroup && selection.ShapeRange.Count == 1 || 
                 (selection.ShapeRange[1].Type == MsoShapeType.msoFreeform || selection.ShapeRange[1].Type == MsoShapeType.msoAutoShape ||
                 selection.ShapeRange[1].Type == MsoShapeType.msoPicture || selection.ShapeRange[1].Type == MsoShapeType.msoLine) && selection.ShapeRange.Count >= 3))
             {
@@ -168,9 +168,9 @@ namespace OneKeyTools
                             return;
                         }
 
-                        // This uses the same threshold as the text branch: |difference| >= num-2
+                        // This uses the same threshold as the text branch: |difference| >= num-1
                         // means at least one lightness unit per gap.
-                        if (Math.Abs(lfin - lbeg) >= (num - 2))
+                        if (Math.Abs(lfin - lbeg) >= (num - 1))
                         {
                             var lstep = (lfin - lbeg) / (num - 1);//获取HSL值的步长，如果存在小数colorer会增加
                             if (firshape.Type == MsoShapeType.msoAutoShape || firshape.Type == MsoShapeType.msoFreeform||
@@ -327,7 +327,7 @@ namespace OneKeyTools
                     }
                     // With lbeg 20, lfin 80 and num 4 the step is 20, giving 40 and 60 for shapes
                     // 2 and 3.
-                    if (Math.Abs(lfin - lbeg) >= (num - 2))
+                    if (Math.Abs(lfin - lbeg) >= (num - 1))
                     {
                         var lstep = (lfin - lbeg) / (num - 1);//获取HSL值的步长，如果存在小数colorer会增加
                         if (firshape.Type == MsoShapeType.msoAutoShape || firshape.Type == MsoShapeType.msoFreeform||

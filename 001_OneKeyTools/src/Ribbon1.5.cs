@@ -28,9 +28,9 @@ namespace OneKeyTools {
                 List<string> ShapeNames = new List<string>();
                 List<string> NewNames = new List<string>();
                 for (int j = 1; j <= shapes.Count; j++) {
-                    // The suffix makes each selected shape findable by name later, even when
-                    // several share a name. Pasting replaces the selection, so the ShapeRange is
-                    // not used after this point. For example, "Rect" becomes "Rect_1".
+                    // Each selected shape carries a temporary suffix while it is worked on; for
+                    // example, "Rect" becomes "Rect_1". Pasting replaces the selection, but the
+                    // ShapeRange keeps its shapes.
                     ShapeNames.Add(shapes[j].Name);
                     shapes[j].Name = shapes[j].Name + "_" + j;
                     NewNames.Add(shapes[j].Name);
@@ -38,10 +38,9 @@ namespace OneKeyTools {
                 int rotatedCount = 0;
                 for (int j = 1; j <= Count; j++) {
                     Shape shape;
-                    // Look the shape up on the slide by its temporary name. This only works when
-                    // the selection is on the current slide, not inside a group's child range that
-                    // the slide-level lookup cannot reach.
-                    shape = slide.Shapes[NewNames[j - 1]];
+                    // Take the shape from the range, which also holds shapes picked inside a group
+                    // that a slide-level lookup by name cannot reach.
+                    shape = shapes[j];
                     if (shape.Rotation != 0f) {
                         rotatedCount++;
                     }
@@ -100,10 +99,10 @@ namespace OneKeyTools {
                     // Only the picture keeps the shadow.
                     shape.ThreeD.Visible = MsoTriState.msoFalse;
                 }
-                // Give each shape back its original name. NewNames and ShapeNames line up by
+                // Give each shape back its original name. The range and ShapeNames line up by
                 // index.
                 for (int j = 0; j < ShapeNames.Count<string>(); j++) {
-                    slide.Shapes[NewNames[j]].Name = ShapeNames[j];
+                    shapes[j + 1].Name = ShapeNames[j];
                 }
                 // The crop math assumes no rotation, so rotated shapes are only counted and
                 // reported.
@@ -138,7 +137,7 @@ namespace OneKeyTools {
                 int rotatedCount = 0;
                 for (int j = 1; j <= Count; j++) {
                     Shape shape;
-                    shape = slide.Shapes[NewNames[j - 1]];
+                    shape = shapes[j];
                     if (shape.Rotation != 0f) {
                         rotatedCount++;
                     }
@@ -176,7 +175,7 @@ namespace OneKeyTools {
                 }
                 // Give each shape back its original name, matched by index.
                 for (int j = 0; j < ShapeNames.Count<string>(); j++) {
-                    slide.Shapes[NewNames[j]].Name = ShapeNames[j];
+                    shapes[j + 1].Name = ShapeNames[j];
                 }
                 if (rotatedCount != 0) {
                     MessageBox.Show("所选图形中有 " + rotatedCount + " 个图形旋转角度不为0，可以手动裁剪图片以达到最佳长阴影效果");
@@ -291,11 +290,13 @@ namespace OneKeyTools {
         /// each slide.
         /// </summary>
         public void button86_Click(object sender, RibbonControlEventArgs e) {
-            Slide slide = app.ActiveWindow.View.Slide;
             Selection selection = app.ActiveWindow.Selection;
             float slideWidth;
             float slideHeight;
             if (selection.Type == PpSelectionType.ppSelectionNone) {
+                // The view's slide is read only where it is drawn on: the slide sorter view has
+                // none, and its slides are handled below.
+                Slide slide = app.ActiveWindow.View.Slide;
                 slideWidth = app.ActivePresentation.PageSetup.SlideWidth;
                 slideHeight = app.ActivePresentation.PageSetup.SlideHeight;
                 // With nothing selected, draw vertical lines at one third and two thirds of the
@@ -318,6 +319,7 @@ namespace OneKeyTools {
                 line1.Line.DashStyle = MsoLineDashStyle.msoLineDash;
                 line2.Line.DashStyle = MsoLineDashStyle.msoLineDash;
             } else if (selection.Type == PpSelectionType.ppSelectionShapes) {
+                Slide slide = app.ActiveWindow.View.Slide;
                 ShapeRange range = selection.ShapeRange;
                 if (selection.HasChildShapeRange) {
                     range = selection.ChildShapeRange;
@@ -406,11 +408,13 @@ namespace OneKeyTools {
         /// cases as button86.
         /// </summary>
         public void button87_Click(object sender, RibbonControlEventArgs e) {
-            Slide slide = app.ActiveWindow.View.Slide;
             Selection selection = app.ActiveWindow.Selection;
             float slideWidth;
             float slideHeight;
             if (selection.Type == PpSelectionType.ppSelectionNone) {
+                // The view's slide is read only where it is drawn on: the slide sorter view has
+                // none, and its slides are handled below.
+                Slide slide = app.ActiveWindow.View.Slide;
                 slideWidth = app.ActivePresentation.PageSetup.SlideWidth;
                 slideHeight = app.ActivePresentation.PageSetup.SlideHeight;
                 // The horizontal counterpart of button86: lines at one third and two thirds of the
@@ -431,6 +435,7 @@ namespace OneKeyTools {
                 line1.Line.DashStyle = MsoLineDashStyle.msoLineDash;
                 line2.Line.DashStyle = MsoLineDashStyle.msoLineDash;
             } else if (selection.Type == PpSelectionType.ppSelectionShapes) {
+                Slide slide = app.ActiveWindow.View.Slide;
                 ShapeRange range = selection.ShapeRange;
                 if (selection.HasChildShapeRange) {
                     range = selection.ChildShapeRange;

@@ -22,7 +22,7 @@ namespace OneKeyTools
         {
             Selection selection = app.ActiveWindow.Selection;
             Slide slide = app.ActiveWindow.View.Slide;
-            string presPath = app.ActivePresentation.Path;
+            string presPath = System.IO.Path.GetTempPath();
             if (selection.Type == PpSelectionType.ppSelectionNone || selection.ShapeRange.Count < 2)
             {
                 WinForms.MessageBox.Show("至少选择两张图片");
@@ -78,7 +78,7 @@ namespace OneKeyTools
                     spc2.Export(presPath + "xshape_1.png", PpShapeFormat.ppShapeFormatPNG, 0, 0, PpExportMode.ppRelativeToSlide);
                     Bitmap bmp2 = new Bitmap(presPath + "xshape_1.png");
                     bmp2 = ResizeImage(bmp2, spc2.Width, spc2.Height);
-                    // Temporary files are written under the presentation's path and deleted after
+                    // Temporary files are written to the system's temp folder and deleted after
                     // use; the names are shared by all three blend buttons.
                     int[] pxl = ImageSize(spc1, spc2, bmp1, bmp2); // 重叠区域坐标
                     if (pxl[0] == -1)
@@ -230,7 +230,7 @@ namespace OneKeyTools
         {
             Selection selection = app.ActiveWindow.Selection;
             Slide slide = app.ActiveWindow.View.Slide;
-            string presPath = app.ActivePresentation.Path;
+            string presPath = System.IO.Path.GetTempPath();
             if (selection.Type == PpSelectionType.ppSelectionNone)
             {
                 WinForms.MessageBox.Show("请先选中一张图片");
@@ -290,7 +290,7 @@ namespace OneKeyTools
         {
             Selection selection = app.ActiveWindow.Selection;
             Slide slide = app.ActiveWindow.View.Slide;
-            string presPath = app.ActivePresentation.Path;
+            string presPath = System.IO.Path.GetTempPath();
             if (selection.Type == PpSelectionType.ppSelectionNone || selection.ShapeRange.Count < 2)
             {
                 WinForms.MessageBox.Show("至少选择两张图片");
@@ -580,7 +580,7 @@ namespace OneKeyTools
         {
             Selection selection = app.ActiveWindow.Selection;
             Slide slide = app.ActiveWindow.View.Slide;
-            string presPath = app.ActivePresentation.Path;
+            string presPath = System.IO.Path.GetTempPath();
             if (selection.Type == PpSelectionType.ppSelectionNone || selection.ShapeRange.Count < 2)
             {
                 WinForms.MessageBox.Show("至少选择两张图片");

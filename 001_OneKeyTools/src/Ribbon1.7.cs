@@ -32,10 +32,11 @@ public void button129_Click(object sender, RibbonControlEventArgs e)
     for (int i = 1; i <= nShapeCount; i++)
     {
         MsPowerPoint.Shape pcurShape = pShapeRange[i];
-        if (pcurShape.Type != MsoShapeType.msoFreeform)
+        if (pcurShape.Type != MsoShapeType.msoFreeform && pcurShape.Type != MsoShapeType.msoGroup)
         {
             // Inserting and then deleting a node changes no geometry but forces PowerPoint to
-            // convert the shape into a freeform.
+            // convert the shape into a freeform. A group has no nodes of its own; its items are
+            // handled below.
             pcurShape.Nodes.Insert(1, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner, 0, 0, 0, 0, 0, 0);
             pcurShape.Nodes.Delete(2);
         }

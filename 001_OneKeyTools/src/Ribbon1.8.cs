@@ -32,7 +32,7 @@ namespace OneKeyTools
                 if (selection.HasChildShapeRange)
                     shapes = selection.ChildShapeRange;
 
-                var cur = Cursors.WaitCursor;
+                Cursor.Current = Cursors.WaitCursor;
                 var count = 0;
 
                 // 创建一个空的图表，并从图表数据提取 工作簿 引用
@@ -112,7 +112,7 @@ namespace OneKeyTools
                     }
                 }
 
-                var cd = Cursors.Default;
+                Cursor.Current = Cursors.Default;
                 // count is the number of tables found, and it can be zero.
                 MessageBox.Show("已将 " + count + " 个表格转换为图表");
             }
@@ -126,7 +126,7 @@ namespace OneKeyTools
                     var w = app.ActivePresentation.PageSetup.SlideWidth / 2;
                     var h = app.ActivePresentation.PageSetup.SlideHeight / 2;
 
-                    var cur = Cursors.WaitCursor;
+                    Cursor.Current = Cursors.WaitCursor;
 
 
                     var count = 0;
@@ -198,7 +198,7 @@ namespace OneKeyTools
                         }
                     }
 
-                    var cd = Cursors.Default;
+                    Cursor.Current = Cursors.Default;
                     MessageBox.Show("已将 " + count + " 个表格转换为图表");
                 }
                 else
@@ -215,8 +215,6 @@ namespace OneKeyTools
         {
             var selection = app.ActiveWindow.Selection;
 
-            Slide slide = app.ActiveWindow.View.Slide;
-
             switch (selection.Type)
             {
                 // With nothing selected there is nothing to export, so only usage guidance is
@@ -226,6 +224,8 @@ namespace OneKeyTools
                     break;
 
                 case PpSelectionType.ppSelectionShapes:
+                    // The view's slide is read only here: the slide sorter view has none.
+                    Slide slide = app.ActiveWindow.View.Slide;
                     var shapes = selection.ShapeRange;
                     // When shapes inside a group are selected, only those child shapes are
                     // exported.
@@ -234,13 +234,8 @@ namespace OneKeyTools
 
                     var pptName = app.ActivePresentation.Name;
 
-                    // Removes the extension from the presentation name. The .pptx check runs
-                    // first, so "deck.pptx" becomes "deck" and the .ppt check then finds nothing.
-                    if (pptName.Contains(".pptx"))
-                        pptName = pptName.Replace(".pptx", "");
-
-                    if (pptName.Contains(".ppt"))
-                        pptName = pptName.Replace(".ppt", "");
+                    // Removes the extension from the presentation name: "deck.pptx" becomes "deck".
+                    pptName = Path.GetFileNameWithoutExtension(pptName);
 
                     //在当前ppt路径下创建一个以该ppt名字为名的文件夹
                     var folderPath = app.ActivePresentation.Path + "\\" + pptName + " 的元素\\";
@@ -263,11 +258,13 @@ namespace OneKeyTools
                         {
                             DirectoryInfo dir = new DirectoryInfo(folderPath);
                             int count2 = dir.GetFiles().Length;
-                            // This always equals the number of files already in the folder plus
-                            // one, whatever i is. With 3 files present the chart is saved as
-                            // name_4, so each export takes the next number and does not overwrite
-                            // earlier ones.
+                            // This starts at the number of files already in the folder plus
+                            // one, whatever i is, and moves past any number an earlier export
+                            // still holds. With 3 files present the chart is saved as name_4, so
+                            // each export takes the next free number and overwrites none.
                             int index = (count2 + i) - i + 1;
+                            while (File.Exists(folderPath + pptName + "_" + index + ".png"))
+                                index++;
                             string name = pptName + "_" + index;
                             // ppRelativeToSlide with 0 for width and height leaves the image size
                             // to PowerPoint, based on how the shape sits on the slide.
@@ -289,11 +286,7 @@ namespace OneKeyTools
 
                     var pptName2 = app.ActivePresentation.Name;
 
-                    if (pptName2.Contains(".pptx"))
-                        pptName2 = pptName2.Replace(".pptx", "");
-
-                    if (pptName2.Contains(".ppt"))
-                        pptName2 = pptName2.Replace(".ppt", "");
+                    pptName2 = Path.GetFileNameWithoutExtension(pptName2);
 
                     //在当前ppt路径下创建一个以该ppt名字为名的文件夹
                     var folderPath2 = app.ActivePresentation.Path + "\\" + pptName2 + " 的元素\\";
@@ -321,6 +314,8 @@ namespace OneKeyTools
                                 // plus one, read again before every export so that charts exported
                                 // in this loop also count.
                                 int index = (count2 + i) - i + 1;
+                                while (File.Exists(folderPath2 + pptName2 + "_" + index + ".png"))
+                                    index++;
                                 string name = pptName2 + "_" + index;
                                 sp.Export(folderPath2 + name + ".png", PpShapeFormat.ppShapeFormatPNG, 0, 0, PpExportMode.ppRelativeToSlide);
 
@@ -346,8 +341,6 @@ namespace OneKeyTools
         {
             var selection = app.ActiveWindow.Selection;
 
-            Slide slide = app.ActiveWindow.View.Slide;
-
             switch (selection.Type)
             {
                 case PpSelectionType.ppSelectionNone:
@@ -355,6 +348,8 @@ namespace OneKeyTools
                     break;
 
                 case PpSelectionType.ppSelectionShapes:
+                    // The view's slide is read only here: the slide sorter view has none.
+                    Slide slide = app.ActiveWindow.View.Slide;
                     var shapes = selection.ShapeRange;
                     // Child shapes selected inside a group take precedence over the group itself.
                     if (selection.HasChildShapeRange)
@@ -363,13 +358,8 @@ namespace OneKeyTools
 
                     var pptName = app.ActivePresentation.Name;
 
-                    // The .pptx suffix is stripped before .ppt, so a name like "a.pptx" is not
-                    // left as "ax".
-                    if (pptName.Contains(".pptx"))
-                        pptName = pptName.Replace(".pptx", "");
-
-                    if (pptName.Contains(".ppt"))
-                        pptName = pptName.Replace(".ppt", "");
+                    // Only the extension is stripped, so "a.pptm" becomes "a".
+                    pptName = Path.GetFileNameWithoutExtension(pptName);
 
                     //在当前ppt路径下创建一个以该ppt名字为名的文件夹
                     var folderPath = app.ActivePresentation.Path + "\\" + pptName + " 的元素\\";
@@ -391,9 +381,12 @@ namespace OneKeyTools
                         {
                             DirectoryInfo dir = new DirectoryInfo(folderPath);
                             int count2 = dir.GetFiles().Length;
-                            // Always the folder's file count plus one. With 3 files already
-                            // present this chart becomes name_4.jpg.
+                            // The folder's file count plus one, or the next number that no
+                            // file holds. With 3 files already present this chart becomes
+                            // name_4.jpg.
                             int index = (count2 + i) - i + 1;
+                            while (File.Exists(folderPath + pptName + "_" + index + ".jpg"))
+                                index++;
                             string name = pptName + "_" + index;
                             // Only msoChart shapes are exported; any other shape in the selection
                             // is skipped.
@@ -411,11 +404,7 @@ namespace OneKeyTools
 
                     var pptName2 = app.ActivePresentation.Name;
 
-                    if (pptName2.Contains(".pptx"))
-                        pptName2 = pptName2.Replace(".pptx", "");
-
-                    if (pptName2.Contains(".ppt"))
-                        pptName2 = pptName2.Replace(".ppt", "");
+                    pptName2 = Path.GetFileNameWithoutExtension(pptName2);
 
                     //在当前ppt路径下创建一个以该ppt名字为名的文件夹
                     var folderPath2 = app.ActivePresentation.Path + "\\" + pptName2 + " 的元素\\";
@@ -442,6 +431,8 @@ namespace OneKeyTools
                                 // The file count is read again for each chart, so every export in
                                 // this loop moves the next index up by one.
                                 int index = (count2 + i) - i + 1;
+                                while (File.Exists(folderPath2 + pptName2 + "_" + index + ".jpg"))
+                                    index++;
                                 string name = pptName2 + "_" + index;
                                 sp.Export(folderPath2 + name + ".jpg", PpShapeFormat.ppShapeFormatJPG, 0, 0, PpExportMode.ppRelativeToSlide);
 

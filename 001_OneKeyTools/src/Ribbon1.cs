@@ -512,11 +512,10 @@ namespace OneKeyTools
         public void button14_Click(object sender, RibbonControlEventArgs e)
         {
             Microsoft.Office.Interop.PowerPoint.Selection selection = app.ActiveWindow.Selection;
-            // The view's slide is read before the selection type is checked. Only the shapes
-            // branch uses it.
-            Slide slide = app.ActiveWindow.View.Slide;
             if (selection.Type == Microsoft.Office.Interop.PowerPoint.PpSelectionType.ppSelectionShapes)
             {
+                // Only the shapes branch reads the view's slide; the slide sorter view has none.
+                Slide slide = app.ActiveWindow.View.Slide;
                 // Placeholders are deleted from the end for the same reason. With shapes selected,
                 // the whole current slide loses its placeholders, not only the selected shapes.
                 for (int i = slide.Shapes.Placeholders.Count; i >= 1; i--)
