@@ -40,7 +40,7 @@ namespace OneKeyTools.Tests
                 AddInHost host = new AddInHost("slide", Pic("A", 0, 0, 100, 100, Red), Pic("B", 50, 50, 100, 100, Green), "selection type=shapes slide=1 shapes=\"A\" shapes=\"B\"");
                 Assert.Empty(host.Click(button));
                 Assert.Equal(new[] { "A", "Picture 3" }, host.Slide().Shapes.Cast<PowerPoint.Shape>().Select(s => s.Name));
-                Assert.False(File.Exists(host.App.ActivePresentation.Path + "xshape.png"));
+                Assert.False(File.Exists(Path.GetTempPath() + "xshape.png"));
                 PowerPoint.Shape result = host.Shape("Picture 3");
                 Assert.Equal(new[] { 50f, 50f, 100f, 100f, 0f }, Box(result));
                 return result;
