@@ -38,22 +38,22 @@ namespace OneKeyTools
                 var num = textRange.Text.Count();
                 // Office RGB packs red in the low byte: value = R + G*256 + B*65536, so 255 is
                 // pure red and 65536 is pure blue.
-                var codorbeg = textRange.Characters(Start: 1).Font.Color.RGB;
-                var codorfin = textRange.Characters(Start: num).Font.Color.RGB;
-                var rbeg = codorbeg % 256;
-                var gbeg = (codorbeg / 256) % 256;
-                var bbeg = (codorbeg / 256 / 256) % 256;
-                var rfin = codorfin % 256;
-                var gfin = (codorfin / 256) % 256;
-                var bfin = (codorfin / 256 / 256) % 256;//获取开始与结束颜色的RGB值
+                var colorbeg = textRange.Characters(Start: 1).Font.Color.RGB;
+                var colorfin = textRange.Characters(Start: num).Font.Color.RGB;
+                var rbeg = colorbeg % 256;
+                var gbeg = (colorbeg / 256) % 256;
+                var bbeg = (colorbeg / 256 / 256) % 256;
+                var rfin = colorfin % 256;
+                var gfin = (colorfin / 256) % 256;
+                var bfin = (colorfin / 256 / 256) % 256;//获取开始与结束颜色的RGB值
                 // The result is unpacked below as H + S*256 + L*65536. Only the first colour's hue
                 // and saturation are kept, and from the last colour only its lightness is used.
-                var hslcodorbeg = Rgb2Hsl(rbeg, gbeg, bbeg);
-                var hslcodorfin = Rgb2Hsl(rfin, gfin, bfin);
-                var hbeg = hslcodorbeg % 256;
-                var sbeg = (hslcodorbeg / 256) % 256;
-                var lbeg = (hslcodorbeg / 256 / 256) % 256;
-                var lfin = (hslcodorfin / 256 / 256) % 256;//获取开始与结束颜色的HSL值
+                var hslcolorbeg = Rgb2Hsl(rbeg, gbeg, bbeg);
+                var hslcolorfin = Rgb2Hsl(rfin, gfin, bfin);
+                var hbeg = hslcolorbeg % 256;
+                var sbeg = (hslcolorbeg / 256) % 256;
+                var lbeg = (hslcolorbeg / 256 / 256) % 256;
+                var lfin = (hslcolorfin / 256 / 256) % 256;//获取开始与结束颜色的HSL值
                 // Equal lightness at both ends leaves nothing to spread, so no character is
                 // changed.
                 if (lfin - lbeg == 0)
@@ -72,10 +72,10 @@ namespace OneKeyTools
                     for (var i = 2; i < num; i++)
                     {
                         var newl = lbeg + (i - 1) * lstep;
-                        var newcodor = Hsl2Rgb(hbeg, sbeg, newl);
+                        var newcolor = Hsl2Rgb(hbeg, sbeg, newl);
                         // Characters(Start: i) with its default length addresses the single i-th
                         // character, counted from 1.
-                        textRange.Characters(Start: i).Font.Color.RGB = newcodor;
+                        textRange.Characters(Start: i).Font.Color.RGB = newcolor;
                     }//根据步长对每个颜色进行补色，修改颜色值
                 }
                 else
@@ -104,8 +104,8 @@ namespace OneKeyTools
                             }
                         }//对L值差值可以被整除的部分修改系数
                         var newl = lbeg + lstep;
-                        var newcodor = Hsl2Rgb(hbeg, sbeg, newl);
-                        textRange.Characters(Start: i).Font.Color.RGB = newcodor;
+                        var newcolor = Hsl2Rgb(hbeg, sbeg, newl);
+                        textRange.Characters(Start: i).Font.Color.RGB = newcolor;
                     }
                 }//填补无法被整除的部分
             }
@@ -130,8 +130,8 @@ namespace OneKeyTools
                         var finshape = shapeRange[1].GroupItems[num];
                         // These stay 0 when neither the fill nor the line rule matches. Both ends
                         // then give the same lightness, and the equal-lightness message is shown.
-                        var codorfir = 0;
-                        var codorfin = 0;
+                        var colorfir = 0;
+                        var colorfin = 0;
                         // Fill is used only when both ends are fill-capable types with a visible
                         // fill.
                         if ((firshape.Type == MsoShapeType.msoAutoShape || firshape.Type == MsoShapeType.msoFreeform ||
@@ -140,22 +140,22 @@ namespace OneKeyTools
                             finshape.Type == MsoShapeType.msoFreeform || finshape.Type == MsoShapeType.msoPicture) &&
                             finshape.Fill.Visible == MsoTriState.msoTrue)
                         {
-                            codorfir = firshape.Fill.ForeColor.RGB;
-                            codorfin = finshape.Fill.ForeColor.RGB;// 获取第一个形状颜色和最后一个形状颜色
+                            colorfir = firshape.Fill.ForeColor.RGB;
+                            colorfin = finshape.Fill.ForeColor.RGB;// 获取第一个形状颜色和最后一个形状颜色
                         }
                         else if (firshape.Type == MsoShapeType.msoLine && finshape.Type == MsoShapeType.msoLine || firshape.Fill.Visible == MsoTriState.msoFalse && firshape.Line.Visible == MsoTriState.msoTrue && finshape.Fill.Visible == MsoTriState.msoFalse && finshape.Line.Visible == MsoTriState.msoTrue)
                         {
-                            codorfir = firshape.Line.ForeColor.RGB;
-                            codorfin = finshape.Line.ForeColor.RGB;// 获取第一个形状颜色和最后一个形状颜色
+                            colorfir = firshape.Line.ForeColor.RGB;
+                            colorfin = finshape.Line.ForeColor.RGB;// 获取第一个形状颜色和最后一个形状颜色
                         }
-                        var rcodorfir = codorfir % 256;
-                        var gcodorfir = (codorfir / 256) % 256;
-                        var bcodorfir = (codorfir / 256 / 256) % 256;
-                        var rcodorfin = codorfin % 256;
-                        var gcodorfin = (codorfin / 256) % 256;
-                        var bcodorfin = (codorfin / 256 / 256) % 256;//获取开始与结束颜色的RGB值
-                        var hslfir = Rgb2Hsl(rcodorfir, gcodorfir, bcodorfir);
-                        var hslfin = Rgb2Hsl(rcodorfin, gcodorfin, bcodorfin);
+                        var rcolorfir = colorfir % 256;
+                        var gcolorfir = (colorfir / 256) % 256;
+                        var bcolorfir = (colorfir / 256 / 256) % 256;
+                        var rcolorfin = colorfin % 256;
+                        var gcolorfin = (colorfin / 256) % 256;
+                        var bcolorfin = (colorfin / 256 / 256) % 256;//获取开始与结束颜色的RGB值
+                        var hslfir = Rgb2Hsl(rcolorfir, gcolorfir, bcolorfir);
+                        var hslfin = Rgb2Hsl(rcolorfin, gcolorfin, bcolorfin);
                         var hbeg = hslfir % 256;
                         var sbeg = (hslfir / 256) % 256;
                         var lbeg = (hslfir / 256 / 256) % 256;
@@ -188,8 +188,8 @@ namespace OneKeyTools
                                             for (var i = 2; i < num; i++)
                                             {
                                                 var newl = lbeg + (i - 1) * lstep;
-                                                var newcodor = Hsl2Rgb(hbeg, sbeg, newl);
-                                                shapeRange[1].GroupItems[i].Fill.ForeColor.RGB = newcodor;
+                                                var newcolor = Hsl2Rgb(hbeg, sbeg, newl);
+                                                shapeRange[1].GroupItems[i].Fill.ForeColor.RGB = newcolor;
                                             }
                                             // Returning after the fill pass keeps the outline pass
                                             // below from also running.
@@ -205,8 +205,8 @@ namespace OneKeyTools
                                 for (var i = 2; i < num; i++)
                                 {
                                     var newl = lbeg + (i - 1) * lstep;
-                                    var newcodor = Hsl2Rgb(hbeg, sbeg, newl);
-                                    shapeRange[1].GroupItems[i].Line.ForeColor.RGB = newcodor;
+                                    var newcolor = Hsl2Rgb(hbeg, sbeg, newl);
+                                    shapeRange[1].GroupItems[i].Line.ForeColor.RGB = newcolor;
                                 }//根据步长对每个颜色进行补色，修改颜色值
                             }
                         }
@@ -244,8 +244,8 @@ namespace OneKeyTools
                                                 }
                                             }//对L值差值可以被整除的部分修改系数
                                             var newl = lbeg + lstep;
-                                            var newcodor = Hsl2Rgb(hbeg, sbeg, newl);
-                                            shapeRange[1].GroupItems[i].Fill.ForeColor.RGB = newcodor;
+                                            var newcolor = Hsl2Rgb(hbeg, sbeg, newl);
+                                            shapeRange[1].GroupItems[i].Fill.ForeColor.RGB = newcolor;
                                         }
                                         return;
                                         }
@@ -270,8 +270,8 @@ namespace OneKeyTools
                                         }
                                     }//对L值差值可以被整除的部分修改系数
                                     var newl = lbeg + lstep;
-                                    var newcodor = Hsl2Rgb(hbeg, sbeg, newl);
-                                    shapeRange[1].GroupItems[i].Line.ForeColor.RGB = newcodor;
+                                    var newcolor = Hsl2Rgb(hbeg, sbeg, newl);
+                                    shapeRange[1].GroupItems[i].Line.ForeColor.RGB = newcolor;
                                 }
                             }//填补无法被整除的部分
                         }
@@ -288,8 +288,8 @@ namespace OneKeyTools
                     // selection-range order.
                     var firshape = shapeRange[1];
                     var finshape = shapeRange[num];
-                    var codorfir = 0;
-                    var codorfin = 0;
+                    var colorfir = 0;
+                    var colorfin = 0;
                     // The fill colour is chosen only if both end shapes are fill-capable with a
                     // visible fill; the middle shapes are not checked.
                     if ((firshape.Type == MsoShapeType.msoAutoShape || firshape.Type == MsoShapeType.msoFreeform||
@@ -298,22 +298,22 @@ namespace OneKeyTools
                         finshape.Type == MsoShapeType.msoFreeform|| finshape.Type == MsoShapeType.msoPicture) &&
                         finshape.Fill.Visible == MsoTriState.msoTrue)
                     {
-                        codorfir = firshape.Fill.ForeColor.RGB;
-                        codorfin = finshape.Fill.ForeColor.RGB;// 获取第一个形状颜色和最后一个形状颜色
+                        colorfir = firshape.Fill.ForeColor.RGB;
+                        colorfin = finshape.Fill.ForeColor.RGB;// 获取第一个形状颜色和最后一个形状颜色
                     }
                     else if (firshape.Type == MsoShapeType.msoLine && finshape.Type == MsoShapeType.msoLine || firshape.Fill.Visible == MsoTriState.msoFalse && firshape.Line.Visible == MsoTriState.msoTrue && finshape.Fill.Visible == MsoTriState.msoFalse && finshape.Line.Visible == MsoTriState.msoTrue)
                     {
-                        codorfir = firshape.Line.ForeColor.RGB;
-                        codorfin = finshape.Line.ForeColor.RGB;// 获取第一个形状颜色和最后一个形状颜色
+                        colorfir = firshape.Line.ForeColor.RGB;
+                        colorfin = finshape.Line.ForeColor.RGB;// 获取第一个形状颜色和最后一个形状颜色
                     }
-                    var rcodorfir = codorfir % 256;
-                    var gcodorfir = (codorfir / 256) % 256;
-                    var bcodorfir = (codorfir / 256 / 256) % 256;
-                    var rcodorfin = codorfin % 256;
-                    var gcodorfin = (codorfin / 256) % 256;
-                    var bcodorfin = (codorfin / 256 / 256) % 256;//获取开始与结束颜色的RGB值
-                    var hslfir = Rgb2Hsl(rcodorfir, gcodorfir, bcodorfir);
-                    var hslfin = Rgb2Hsl(rcodorfin, gcodorfin, bcodorfin);
+                    var rcolorfir = colorfir % 256;
+                    var gcolorfir = (colorfir / 256) % 256;
+                    var bcolorfir = (colorfir / 256 / 256) % 256;
+                    var rcolorfin = colorfin % 256;
+                    var gcolorfin = (colorfin / 256) % 256;
+                    var bcolorfin = (colorfin / 256 / 256) % 256;//获取开始与结束颜色的RGB值
+                    var hslfir = Rgb2Hsl(rcolorfir, gcolorfir, bcolorfir);
+                    var hslfin = Rgb2Hsl(rcolorfin, gcolorfin, bcolorfin);
                     var hbeg = hslfir % 256;
                     var sbeg = (hslfir / 256) % 256;
                     var lbeg = (hslfir / 256 / 256) % 256;
@@ -343,11 +343,11 @@ namespace OneKeyTools
                                         for (var i = 2; i < num; i++)
                                         {
                                             var newl = lbeg + (i - 1) * lstep;
-                                            var newcodor = Hsl2Rgb(hbeg, sbeg, newl);
+                                            var newcolor = Hsl2Rgb(hbeg, sbeg, newl);
                                             // shapeRange[i] is the i-th shape in the range,
                                             // counted from 1, so the first and last shapes keep
                                             // their original colour.
-                                            shapeRange[i].Fill.ForeColor.RGB = newcodor;
+                                            shapeRange[i].Fill.ForeColor.RGB = newcolor;
                                         }
                                         // This prevents the outline loop from repainting shapes
                                         // that were just filled.
@@ -363,8 +363,8 @@ namespace OneKeyTools
                             for (var i = 2; i < num; i++)
                             {
                                 var newl = lbeg + (i - 1) * lstep;
-                                var newcodor = Hsl2Rgb(hbeg, sbeg, newl);
-                                shapeRange[i].Line.ForeColor.RGB = newcodor;
+                                var newcolor = Hsl2Rgb(hbeg, sbeg, newl);
+                                shapeRange[i].Line.ForeColor.RGB = newcolor;
                             }//根据步长对每个颜色进行补色，修改颜色值
                         }
                     }
@@ -398,8 +398,8 @@ namespace OneKeyTools
                                                 }
                                             }//对L值差值可以被整除的部分修改系数
                                             var newl = lbeg + lstep;
-                                            var newcodor = Hsl2Rgb(hbeg, sbeg, newl);
-                                            shapeRange[i].Fill.ForeColor.RGB = newcodor;
+                                            var newcolor = Hsl2Rgb(hbeg, sbeg, newl);
+                                            shapeRange[i].Fill.ForeColor.RGB = newcolor;
                                         }
                                         return;
                                     }
@@ -426,8 +426,8 @@ namespace OneKeyTools
                                     }
                                 }//对L值差值可以被整除的部分修改系数
                                 var newl = lbeg + lstep;
-                                var newcodor = Hsl2Rgb(hbeg, sbeg, newl);
-                                shapeRange[i].Line.ForeColor.RGB = newcodor;
+                                var newcolor = Hsl2Rgb(hbeg, sbeg, newl);
+                                shapeRange[i].Line.ForeColor.RGB = newcolor;
                             }//填补无法被整除的部分
                         }
                     }

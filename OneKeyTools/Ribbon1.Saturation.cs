@@ -32,18 +32,18 @@ namespace OneKeyTools
                 // The LINQ Count() counts UTF-16 chars in the text string. That count sets both
                 // the last index read and the number of steps.
                 int Total_Char_Count = TextRange1.Text.Count();
-                int start_highlight_ext_Color = TextRange1.Characters(1, -1).Font.Color.RGB;//起始字体颜色
-                int stop_highlight_ext_Color = TextRange1.Characters(Total_Char_Count, -1).Font.Color.RGB;//结束字体颜色
+                int start_color = TextRange1.Characters(1, -1).Font.Color.RGB;//起始字体颜色
+                int stop_color = TextRange1.Characters(Total_Char_Count, -1).Font.Color.RGB;//结束字体颜色
 
                 // The RGB value packs red in the low byte, then green, then blue. For example,
                 // 65280 gives r=0, g=255, b=0.
-                int start_r = start_highlight_ext_Color % 256;
-                int start_g = start_highlight_ext_Color / 256 % 256;
-                int start_b = start_highlight_ext_Color / 256 / 256 % 256;
+                int start_r = start_color % 256;
+                int start_g = start_color / 256 % 256;
+                int start_b = start_color / 256 / 256 % 256;
 
-                int stop_r = stop_highlight_ext_Color % 256;
-                int stop_g = stop_highlight_ext_Color / 256 % 256;
-                int stop_b = stop_highlight_ext_Color / 256 / 256 % 256;
+                int stop_r = stop_color % 256;
+                int stop_g = stop_color / 256 % 256;
+                int stop_b = stop_color / 256 / 256 % 256;
 
                 // The unpacking just below treats Rgb2Hsl's result as h + s*256 + l*65536, the
                 // same layout as the RGB value.
@@ -72,7 +72,7 @@ namespace OneKeyTools
                         // Integer division truncates toward zero, so the middle ones can stop
                         // short of stop_s. For example, start_s 40, stop_s 100 and 5 characters
                         // give a step of 60/4 = 15, and characters 2 to 4 get 55, 70 and 85.
-                        int color_s_sub = (int)((stop_s - start_s) / (Total_Char_Count - 1));//两颜色之间的颜色s梯度
+                        int color_s_sub = (stop_s - start_s) / (Total_Char_Count - 1);//两颜色之间的颜色s梯度
                                                                                              //第2-7个梯度颜色
                         for (int i = 2; i < Total_Char_Count; i++)
                         {
@@ -90,23 +90,23 @@ namespace OneKeyTools
                             // In C# the sign of % follows the dividend. With a negative gap the
                             // remainder is still non-negative, so it is negated to move toward
                             // stop_s.
-                            int repty_range = (i - 1) % (stop_s - start_s);//最大重复次数的取余
+                            int repeat_offset = (i - 1) % (stop_s - start_s);//最大重复次数的取余
                             if (stop_s - start_s < 0)
                             {
-                                repty_range = -repty_range;
+                                repeat_offset = -repeat_offset;
                             }
                             //如果相差颜色梯度小于字数间隔，并且刚好i除尽相差颜色梯度，比如8个字间有7个空格，第一个和第八个相减为2，即2个颜色要重复3次，如果i=5，5%2=1，在重复补色时除尽了，会导致同样的颜色，故这里特殊处理下
                             if (i <= Math.Abs(stop_s - start_s) + 1)
                             {
-                                repty_range = i % (stop_s - start_s);
+                                repeat_offset = i % (stop_s - start_s);
                                 if (stop_s - start_s < 0)
                                 {
-                                    repty_range = -repty_range;
+                                    repeat_offset = -repeat_offset;
                                 }
                             }
                             // With a negative gap the offsets are 0 or negative, so saturation
                             // moves down from start_s.
-                            int sub_color_s_value = start_s + repty_range;
+                            int sub_color_s_value = start_s + repeat_offset;
                             int color_value = Hsl2Rgb(start_h, sub_color_s_value, start_l);
                             TextRange1.Characters(i, -1).Font.Color.RGB = color_value;
                         }
@@ -132,14 +132,14 @@ namespace OneKeyTools
                         Total_Shape_Count = ShapeRange1[1].GroupItems.Count;
                         Shape first_shape = ShapeRange1[1].GroupItems[1];
                         Shape last_shape = ShapeRange1[1].GroupItems[Total_Shape_Count];
-                        int start_highlight_ext_Color = 0;
-                        int stop_highlight_ext_Color = 0;
+                        int start_color = 0;
+                        int stop_color = 0;
                         // The fill colour is read only when both ends are autoshapes, freeforms or
                         // pictures with a visible fill.
                         if ((first_shape.Type == MsoShapeType.msoAutoShape || first_shape.Type == MsoShapeType.msoFreeform || first_shape.Type == MsoShapeType.msoPicture) && first_shape.Fill.Visible == MsoTriState.msoTrue && (last_shape.Type == MsoShapeType.msoAutoShape || last_shape.Type == MsoShapeType.msoFreeform || last_shape.Type == MsoShapeType.msoPicture) && last_shape.Fill.Visible == MsoTriState.msoTrue)
                         {
-                            start_highlight_ext_Color = first_shape.Fill.ForeColor.RGB;
-                            stop_highlight_ext_Color = last_shape.Fill.ForeColor.RGB;
+                            start_color = first_shape.Fill.ForeColor.RGB;
+                            stop_color = last_shape.Fill.ForeColor.RGB;
                         }
                         // The outline colour is read for two lines, or for two ends whose fill is
                         // hidden and whose outline is shown. If neither test matches, both colours
@@ -147,16 +147,16 @@ namespace OneKeyTools
                         // check below.
                         if ((first_shape.Type == MsoShapeType.msoLine && last_shape.Type == MsoShapeType.msoLine) || (first_shape.Fill.Visible == MsoTriState.msoFalse && first_shape.Line.Visible == MsoTriState.msoTrue && last_shape.Fill.Visible == MsoTriState.msoFalse && last_shape.Line.Visible == MsoTriState.msoTrue))
                         {
-                            start_highlight_ext_Color = first_shape.Line.ForeColor.RGB;
-                            stop_highlight_ext_Color = last_shape.Line.ForeColor.RGB;
+                            start_color = first_shape.Line.ForeColor.RGB;
+                            stop_color = last_shape.Line.ForeColor.RGB;
                         }
-                        int start_r = start_highlight_ext_Color % 256;
-                        int start_g = start_highlight_ext_Color / 256 % 256;
-                        int start_b = start_highlight_ext_Color / 256 / 256 % 256;
+                        int start_r = start_color % 256;
+                        int start_g = start_color / 256 % 256;
+                        int start_b = start_color / 256 / 256 % 256;
 
-                        int stop_r = stop_highlight_ext_Color % 256;
-                        int stop_g = stop_highlight_ext_Color / 256 % 256;
-                        int stop_b = stop_highlight_ext_Color / 256 / 256 % 256;
+                        int stop_r = stop_color % 256;
+                        int stop_g = stop_color / 256 % 256;
+                        int stop_b = stop_color / 256 / 256 % 256;
 
                         int start_hsl = Rgb2Hsl(start_r, start_g, start_b);
                         int stop_hsl = Rgb2Hsl(stop_r, stop_g, stop_b);
@@ -183,7 +183,7 @@ namespace OneKeyTools
                                 // Same truncating step as for text. The fill and outline loops
                                 // below use the same saturation sequence and differ only in which
                                 // colour they write.
-                                int color_s_sub = (int)((stop_s - start_s) / (Total_Shape_Count - 1));//两颜色之间的颜色s梯度
+                                int color_s_sub = (stop_s - start_s) / (Total_Shape_Count - 1);//两颜色之间的颜色s梯度
                                                                                                       //第2-7个梯度颜色
                                 if ((first_shape.Type == MsoShapeType.msoAutoShape || first_shape.Type == MsoShapeType.msoFreeform || first_shape.Type == MsoShapeType.msoPicture) && first_shape.Fill.Visible == MsoTriState.msoTrue && (last_shape.Type == MsoShapeType.msoAutoShape || last_shape.Type == MsoShapeType.msoFreeform || last_shape.Type == MsoShapeType.msoPicture) && last_shape.Fill.Visible == MsoTriState.msoTrue)
                                 {
@@ -214,21 +214,21 @@ namespace OneKeyTools
                                     {
                                         // Same cycling offsets as for text, applied to group
                                         // items.
-                                        int repty_range = (i - 1) % (stop_s - start_s);//最大重复次数的取余
+                                        int repeat_offset = (i - 1) % (stop_s - start_s);//最大重复次数的取余
                                         if (stop_s - start_s < 0)
                                         {
-                                            repty_range = -repty_range;
+                                            repeat_offset = -repeat_offset;
                                         }
                                         //如果相差颜色梯度小于字数间隔，并且刚好i除尽相差颜色梯度，比如8个字间有7个空格，第一个和第八个相减为2，即2个颜色要重复3次，如果i=5，5%2=1，在重复补色时除尽了，会导致同样的颜色，故这里特殊处理下
                                         if (i <= Math.Abs(stop_s - start_s) + 1)
                                         {
-                                            repty_range = i % (stop_s - start_s);
+                                            repeat_offset = i % (stop_s - start_s);
                                             if (stop_s - start_s < 0)
                                             {
-                                                repty_range = -repty_range;
+                                                repeat_offset = -repeat_offset;
                                             }
                                         }
-                                        int sub_color_s_value = start_s + repty_range;
+                                        int sub_color_s_value = start_s + repeat_offset;
                                         int color_value = Hsl2Rgb(start_h, sub_color_s_value, start_l);
                                         ShapeRange1[1].GroupItems[i].Fill.ForeColor.RGB = color_value;
                                     }
@@ -237,21 +237,21 @@ namespace OneKeyTools
                                 {
                                     for (int i = 2; i < Total_Shape_Count; i++)
                                     {
-                                        int repty_range = (i - 1) % (stop_s - start_s);//最大重复次数的取余
+                                        int repeat_offset = (i - 1) % (stop_s - start_s);//最大重复次数的取余
                                         if (stop_s - start_s < 0)
                                         {
-                                            repty_range = -repty_range;
+                                            repeat_offset = -repeat_offset;
                                         }
                                         //如果相差颜色梯度小于字数间隔，并且刚好i除尽相差颜色梯度，比如8个字间有7个空格，第一个和第八个相减为2，即2个颜色要重复3次，如果i=5，5%2=1，在重复补色时除尽了，会导致同样的颜色，故这里特殊处理下
                                         if (i <= Math.Abs(stop_s - start_s) + 1)
                                         {
-                                            repty_range = i % (stop_s - start_s);
+                                            repeat_offset = i % (stop_s - start_s);
                                             if (stop_s - start_s < 0)
                                             {
-                                                repty_range = -repty_range;
+                                                repeat_offset = -repeat_offset;
                                             }
                                         }
-                                        int sub_color_s_value = start_s + repty_range;
+                                        int sub_color_s_value = start_s + repeat_offset;
                                         int color_value = Hsl2Rgb(start_h, sub_color_s_value, start_l);
                                         ShapeRange1[1].GroupItems[i].Line.ForeColor.RGB = color_value;
                                     }
@@ -273,27 +273,27 @@ namespace OneKeyTools
                     // items of the range as they are ordered in the selection.
                     Shape first_shape = ShapeRange1[1];
                     Shape last_shape = ShapeRange1[Total_Shape_Count];
-                    int start_highlight_ext_Color = 0;
-                    int stop_highlight_ext_Color = 0;
+                    int start_color = 0;
+                    int stop_color = 0;
                     if ((first_shape.Type == MsoShapeType.msoAutoShape || first_shape.Type == MsoShapeType.msoFreeform || first_shape.Type == MsoShapeType.msoPicture) && first_shape.Fill.Visible == MsoTriState.msoTrue && (last_shape.Type == MsoShapeType.msoAutoShape || last_shape.Type == MsoShapeType.msoFreeform || last_shape.Type == MsoShapeType.msoPicture) && last_shape.Fill.Visible == MsoTriState.msoTrue)
                     {
-                        start_highlight_ext_Color = first_shape.Fill.ForeColor.RGB;
-                        stop_highlight_ext_Color = last_shape.Fill.ForeColor.RGB;
+                        start_color = first_shape.Fill.ForeColor.RGB;
+                        stop_color = last_shape.Fill.ForeColor.RGB;
                     }
                     // As above, if neither test matches, both colours stay 0 and the
                     // equal-saturation check stops the method.
                     if ((first_shape.Type == MsoShapeType.msoLine && last_shape.Type == MsoShapeType.msoLine) || (first_shape.Fill.Visible == MsoTriState.msoFalse && first_shape.Line.Visible == MsoTriState.msoTrue && last_shape.Fill.Visible == MsoTriState.msoFalse && last_shape.Line.Visible == MsoTriState.msoTrue))
                     {
-                        start_highlight_ext_Color = first_shape.Line.ForeColor.RGB;
-                        stop_highlight_ext_Color = last_shape.Line.ForeColor.RGB;
+                        start_color = first_shape.Line.ForeColor.RGB;
+                        stop_color = last_shape.Line.ForeColor.RGB;
                     }
-                    int start_r = start_highlight_ext_Color % 256;
-                    int start_g = start_highlight_ext_Color / 256 % 256;
-                    int start_b = start_highlight_ext_Color / 256 / 256 % 256;
+                    int start_r = start_color % 256;
+                    int start_g = start_color / 256 % 256;
+                    int start_b = start_color / 256 / 256 % 256;
 
-                    int stop_r = stop_highlight_ext_Color % 256;
-                    int stop_g = stop_highlight_ext_Color / 256 % 256;
-                    int stop_b = stop_highlight_ext_Color / 256 / 256 % 256;
+                    int stop_r = stop_color % 256;
+                    int stop_g = stop_color / 256 % 256;
+                    int stop_b = stop_color / 256 / 256 % 256;
 
                     int start_hsl = Rgb2Hsl(start_r, start_g, start_b);
                     int stop_hsl = Rgb2Hsl(stop_r, stop_g, stop_b);
@@ -317,7 +317,7 @@ namespace OneKeyTools
                         //如果相差颜色梯度大于等于形状数间隔，比如8个字间有7个空格，第一个和第八个相减可以大于等于7
                         if (Math.Abs(stop_s - start_s) >= Total_Shape_Count - 1)
                         {
-                            int color_s_sub = (int)((stop_s - start_s) / (Total_Shape_Count - 1));//两颜色之间的颜色s梯度
+                            int color_s_sub = (stop_s - start_s) / (Total_Shape_Count - 1);//两颜色之间的颜色s梯度
                                                                                                   //第2-7个梯度颜色
                             if ((first_shape.Type == MsoShapeType.msoAutoShape || first_shape.Type == MsoShapeType.msoFreeform || first_shape.Type == MsoShapeType.msoPicture) && first_shape.Fill.Visible == MsoTriState.msoTrue && (last_shape.Type == MsoShapeType.msoAutoShape || last_shape.Type == MsoShapeType.msoFreeform || last_shape.Type == MsoShapeType.msoPicture) && last_shape.Fill.Visible == MsoTriState.msoTrue)
                             {
@@ -348,23 +348,23 @@ namespace OneKeyTools
                                 {
                                     // Same cycling offsets as for text. The first and last shapes
                                     // are skipped by the loop bounds.
-                                    int repty_range = (i - 1) % (stop_s - start_s);//最大重复次数的取余
+                                    int repeat_offset = (i - 1) % (stop_s - start_s);//最大重复次数的取余
                                     if (stop_s - start_s < 0)
                                     {
-                                        repty_range = -repty_range;
+                                        repeat_offset = -repeat_offset;
                                     }
                                     //如果相差颜色梯度小于字数间隔，并且刚好i除尽相差颜色梯度，比如8个字间有7个空格，第一个和第八个相减为2，即2个颜色要重复3次，如果i=5，5%2=1，在重复补色时除尽了，会导致同样的颜色，故这里特殊处理下
                                     if (i <= Math.Abs(stop_s - start_s) + 1)
                                     {
-                                        repty_range = i % (stop_s - start_s);
+                                        repeat_offset = i % (stop_s - start_s);
                                         if (stop_s - start_s < 0)
                                         {
-                                            repty_range = -repty_range;
+                                            repeat_offset = -repeat_offset;
                                         }
                                     }
                                     // The offset stays within the gap's range, so saturation never
                                     // passes stop_s in this branch.
-                                    int sub_color_s_value = start_s + repty_range;
+                                    int sub_color_s_value = start_s + repeat_offset;
                                     int color_value = Hsl2Rgb(start_h, sub_color_s_value, start_l);
                                     ShapeRange1[i].Fill.ForeColor.RGB = color_value;
                                 }
@@ -373,21 +373,21 @@ namespace OneKeyTools
                             {
                                 for (int i = 2; i < Total_Shape_Count; i++)
                                 {
-                                    int repty_range = (i - 1) % (stop_s - start_s);//最大重复次数的取余
+                                    int repeat_offset = (i - 1) % (stop_s - start_s);//最大重复次数的取余
                                     if (stop_s - start_s < 0)
                                     {
-                                        repty_range = -repty_range;
+                                        repeat_offset = -repeat_offset;
                                     }
                                     //如果相差颜色梯度小于字数间隔，并且刚好i除尽相差颜色梯度，比如8个字间有7个空格，第一个和第八个相减为2，即2个颜色要重复3次，如果i=5，5%2=1，在重复补色时除尽了，会导致同样的颜色，故这里特殊处理下
                                     if (i <= Math.Abs(stop_s - start_s) + 1)
                                     {
-                                        repty_range = i % (stop_s - start_s);
+                                        repeat_offset = i % (stop_s - start_s);
                                         if (stop_s - start_s < 0)
                                         {
-                                            repty_range = -repty_range;
+                                            repeat_offset = -repeat_offset;
                                         }
                                     }
-                                    int sub_color_s_value = start_s + repty_range;
+                                    int sub_color_s_value = start_s + repeat_offset;
                                     int color_value = Hsl2Rgb(start_h, sub_color_s_value, start_l);
                                     ShapeRange1[i].Line.ForeColor.RGB = color_value;
                                 }
