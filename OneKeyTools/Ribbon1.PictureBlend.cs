@@ -22,7 +22,7 @@ namespace OneKeyTools
         {
             Selection selection = app.ActiveWindow.Selection;
             Slide slide = app.ActiveWindow.View.Slide;
-            string presPath = System.IO.Path.GetTempPath();
+            string tempPath = System.IO.Path.GetTempPath();
             if (selection.Type == PpSelectionType.ppSelectionNone || selection.ShapeRange.Count < 2)
             {
                 WinForms.MessageBox.Show("至少选择两张图片");
@@ -53,10 +53,10 @@ namespace OneKeyTools
                         spc1.Left = Xcenter - spc1.Width / 2;
                         spc1.Top = Ycenter - spc1.Height / 2;
                     }
-                    spc1.Export(presPath + "xshape.png", PpShapeFormat.ppShapeFormatPNG, 0, 0, PpExportMode.ppRelativeToSlide);
-                    bmp1 = new Bitmap(presPath + "xshape.png");
+                    spc1.Export(tempPath + "xshape.png", PpShapeFormat.ppShapeFormatPNG, 0, 0, PpExportMode.ppRelativeToSlide);
+                    bmp1 = new Bitmap(tempPath + "xshape.png");
                     // Scale the exported image to the shape's size in points so that pixel offsets
-                    // from ImageSize line up with slide positions.
+                    // from OverlapArea line up with slide positions.
                     bmp1 = ResizeImage(bmp1, spc1.Width, spc1.Height);
                 }
                 else
@@ -75,12 +75,12 @@ namespace OneKeyTools
                         // The rotated original is removed; spc2 now refers to its unrotated copy.
                         srg[i].Delete();
                     }
-                    spc2.Export(presPath + "xshape_1.png", PpShapeFormat.ppShapeFormatPNG, 0, 0, PpExportMode.ppRelativeToSlide);
-                    Bitmap bmp2 = new Bitmap(presPath + "xshape_1.png");
+                    spc2.Export(tempPath + "xshape_1.png", PpShapeFormat.ppShapeFormatPNG, 0, 0, PpExportMode.ppRelativeToSlide);
+                    Bitmap bmp2 = new Bitmap(tempPath + "xshape_1.png");
                     bmp2 = ResizeImage(bmp2, spc2.Width, spc2.Height);
                     // Temporary files are written to the system's temp folder and deleted after
                     // use; the names are shared by all three blend buttons.
-                    int[] pxl = ImageSize(spc1, spc2, bmp1, bmp2); // 重叠区域坐标
+                    int[] pxl = OverlapArea(spc1, spc2, bmp1, bmp2); // 重叠区域坐标
                     if (pxl[0] == -1)
                     {
                         // With three or more pictures, non-overlapping ones are skipped silently
@@ -90,7 +90,7 @@ namespace OneKeyTools
                             WinForms.MessageBox.Show("两张照片没有重合部分");
                         }
                         bmp2.Dispose();
-                        System.IO.File.Delete(presPath + "xshape_1.png");
+                        System.IO.File.Delete(tempPath + "xshape_1.png");
                         continue;
                     }
                     int width = pxl[0];
@@ -106,7 +106,7 @@ namespace OneKeyTools
                     // pixels.
                     if (flag == 1)
                     {
-                        this.bmp2 = new Bitmap(bmp2.Width, bmp2.Height);
+                        this.blendBmp = new Bitmap(bmp2.Width, bmp2.Height);
                         for (int j = 0; j < width; j++)
                         {
                             for (int k = 0; k < height; k++)
@@ -153,14 +153,14 @@ namespace OneKeyTools
                                     // Pixels are written at the second picture's coordinates
                                     // because the result replaces that picture, at its position
                                     // and size.
-                                    this.bmp2.SetPixel(left2 + j, top2 + k, Color.FromArgb(a1, r, g, b));
+                                    this.blendBmp.SetPixel(left2 + j, top2 + k, Color.FromArgb(a1, r, g, b));
                                 }
                             }
                         }
-                        this.bmp2.Save(presPath + "xshape2.png");
-                        slide.Shapes.AddPicture(presPath + "xshape2.png", MsoTriState.msoFalse, MsoTriState.msoTrue,
+                        this.blendBmp.Save(tempPath + "xshape2.png");
+                        slide.Shapes.AddPicture(tempPath + "xshape2.png", MsoTriState.msoFalse, MsoTriState.msoTrue,
                         Xcenter2 - spc2.Width / 2, Ycenter2 - spc2.Height / 2, spc2.Width, spc2.Height);
-                        this.bmp2.Dispose();
+                        this.blendBmp.Dispose();
                     }
                     else
                     {
@@ -206,20 +206,20 @@ namespace OneKeyTools
                                 }
                             }
                         }
-                        bmp2.Save(presPath + "xshape2.png");
-                        slide.Shapes.AddPicture(presPath + "xshape2.png", MsoTriState.msoFalse, MsoTriState.msoTrue,
+                        bmp2.Save(tempPath + "xshape2.png");
+                        slide.Shapes.AddPicture(tempPath + "xshape2.png", MsoTriState.msoFalse, MsoTriState.msoTrue,
                             Xcenter2 - spc2.Width / 2, Ycenter2 - spc2.Height / 2, spc2.Width, spc2.Height);
                     }
                     bmp2.Dispose();
-                    System.IO.File.Delete(presPath + "xshape_1.png");
-                    System.IO.File.Delete(presPath + "xshape2.png");
+                    System.IO.File.Delete(tempPath + "xshape_1.png");
+                    System.IO.File.Delete(tempPath + "xshape2.png");
                     // The second picture, or its unrotated copy, is removed, leaving only the
                     // blended result.
                     spc2.Delete();
                 }
             }
             bmp1.Dispose();
-            System.IO.File.Delete(presPath + "xshape.png");
+            System.IO.File.Delete(tempPath + "xshape.png");
         }
 
         /// <summary>
@@ -230,7 +230,7 @@ namespace OneKeyTools
         {
             Selection selection = app.ActiveWindow.Selection;
             Slide slide = app.ActiveWindow.View.Slide;
-            string presPath = System.IO.Path.GetTempPath();
+            string tempPath = System.IO.Path.GetTempPath();
             if (selection.Type == PpSelectionType.ppSelectionNone)
             {
                 WinForms.MessageBox.Show("请先选中一张图片");
@@ -246,8 +246,8 @@ namespace OneKeyTools
                 // new picture, which is then deleted.
                 Shape spc3 = slide.Shapes.PasteSpecial(PpPasteDataType.ppPastePNG, MsoTriState.msoFalse, "", 0, "", MsoTriState.msoFalse)[1];
                 spc.ScaleHeight(1.0F, MsoTriState.msoFalse, MsoScaleFrom.msoScaleFromMiddle);
-                spc.Export(presPath + "xshape.png", PpShapeFormat.ppShapeFormatPNG, 0, 0, PpExportMode.ppRelativeToSlide);
-                Bitmap bmp = new Bitmap(presPath + "xshape.png");
+                spc.Export(tempPath + "xshape.png", PpShapeFormat.ppShapeFormatPNG, 0, 0, PpExportMode.ppRelativeToSlide);
+                Bitmap bmp = new Bitmap(tempPath + "xshape.png");
                 for (int x = 0; x < bmp.Width; x++)
                 {
                     for (int y = 0; y < bmp.Height; y++)
@@ -267,14 +267,14 @@ namespace OneKeyTools
                         }
                     }
                 }
-                bmp.Save(presPath + "xshape2.png");
+                bmp.Save(tempPath + "xshape2.png");
                 // Keeps the original Left and centres vertically on the original shape, using the
                 // pasted size.
-                Shape shape2 = slide.Shapes.AddPicture(presPath + "xshape2.png", MsoTriState.msoFalse, MsoTriState.msoTrue, spc.Left, spc.Top + spc.Height / 2 - spc3.Height / 2, spc3.Width, spc3.Height);
+                Shape shape2 = slide.Shapes.AddPicture(tempPath + "xshape2.png", MsoTriState.msoFalse, MsoTriState.msoTrue, spc.Left, spc.Top + spc.Height / 2 - spc3.Height / 2, spc3.Width, spc3.Height);
                 spc3.Delete();
                 bmp.Dispose();
-                System.IO.File.Delete(presPath + "xshape.png");
-                System.IO.File.Delete(presPath + "xshape2.png");
+                System.IO.File.Delete(tempPath + "xshape.png");
+                System.IO.File.Delete(tempPath + "xshape2.png");
                 spc.Delete();
                 // Only the last processed picture ends up selected, because each Select call
                 // replaces the previous selection.
@@ -290,7 +290,7 @@ namespace OneKeyTools
         {
             Selection selection = app.ActiveWindow.Selection;
             Slide slide = app.ActiveWindow.View.Slide;
-            string presPath = System.IO.Path.GetTempPath();
+            string tempPath = System.IO.Path.GetTempPath();
             if (selection.Type == PpSelectionType.ppSelectionNone || selection.ShapeRange.Count < 2)
             {
                 WinForms.MessageBox.Show("至少选择两张图片");
@@ -324,8 +324,8 @@ namespace OneKeyTools
                         spc1.Left = Xcenter - spc1.Width / 2;
                         spc1.Top = Ycenter - spc1.Height / 2;
                     }
-                    spc1.Export(presPath + "xshape.png", PpShapeFormat.ppShapeFormatPNG, 0, 0, PpExportMode.ppRelativeToSlide);
-                    bmp1 = new Bitmap(presPath + "xshape.png");
+                    spc1.Export(tempPath + "xshape.png", PpShapeFormat.ppShapeFormatPNG, 0, 0, PpExportMode.ppRelativeToSlide);
+                    bmp1 = new Bitmap(tempPath + "xshape.png");
                     bmp1 = ResizeImage(bmp1, spc1.Width, spc1.Height);
                 }
                 else
@@ -341,10 +341,10 @@ namespace OneKeyTools
                         spc2.Top = Ycenter2 - spc2.Height / 2;
                         srg[i].Delete();
                     }
-                    spc2.Export(presPath + "xshape_1.png", PpShapeFormat.ppShapeFormatPNG, 0, 0, PpExportMode.ppRelativeToSlide);
-                    Bitmap bmp2 = new Bitmap(presPath + "xshape_1.png");
+                    spc2.Export(tempPath + "xshape_1.png", PpShapeFormat.ppShapeFormatPNG, 0, 0, PpExportMode.ppRelativeToSlide);
+                    Bitmap bmp2 = new Bitmap(tempPath + "xshape_1.png");
                     bmp2 = ResizeImage(bmp2, spc2.Width, spc2.Height);
-                    int[] pxl = ImageSize(spc1, spc2, bmp1, bmp2); // 重叠区域坐标
+                    int[] pxl = OverlapArea(spc1, spc2, bmp1, bmp2); // 重叠区域坐标
                     if (pxl[0] == -1)
                     {
                         if (cnt < 3)
@@ -352,7 +352,7 @@ namespace OneKeyTools
                             WinForms.MessageBox.Show("两张照片没有重合部分");
                         }
                         bmp2.Dispose();
-                        System.IO.File.Delete(presPath + "xshape_1.png");
+                        System.IO.File.Delete(tempPath + "xshape_1.png");
                         continue;
                     }
                     int width = pxl[0];
@@ -364,7 +364,7 @@ namespace OneKeyTools
                     int flag = OneKeyTools.Properties.Settings.Default.PicMix;
                     if (flag == 1)
                     {
-                        this.bmp2 = new Bitmap(bmp2.Width, bmp2.Height);
+                        this.blendBmp = new Bitmap(bmp2.Width, bmp2.Height);
                         for (int j = 0; j < width; j++)
                         {
                             for (int k = 0; k < height; k++)
@@ -386,14 +386,14 @@ namespace OneKeyTools
                                     if (r1 < 0) r1 = 0;
                                     if (g1 < 0) g1 = 0;
                                     if (b1 < 0) b1 = 0;
-                                    this.bmp2.SetPixel(left2 + j, top2 + k, Color.FromArgb(a1, r1, g1, b1));
+                                    this.blendBmp.SetPixel(left2 + j, top2 + k, Color.FromArgb(a1, r1, g1, b1));
                                 }
                             }
                         }
-                        this.bmp2.Save(presPath + "xshape2.png");
-                        slide.Shapes.AddPicture(presPath + "xshape2.png", MsoTriState.msoFalse, MsoTriState.msoTrue,
+                        this.blendBmp.Save(tempPath + "xshape2.png");
+                        slide.Shapes.AddPicture(tempPath + "xshape2.png", MsoTriState.msoFalse, MsoTriState.msoTrue,
                         Xcenter2 - spc2.Width / 2, Ycenter2 - spc2.Height / 2, spc2.Width, spc2.Height);
-                        this.bmp2.Dispose();
+                        this.blendBmp.Dispose();
                     }
                     else
                     {
@@ -418,18 +418,18 @@ namespace OneKeyTools
                                 }
                             }
                         }
-                        bmp2.Save(presPath + "xshape2.png");
-                        slide.Shapes.AddPicture(presPath + "xshape2.png", MsoTriState.msoFalse, MsoTriState.msoTrue,
+                        bmp2.Save(tempPath + "xshape2.png");
+                        slide.Shapes.AddPicture(tempPath + "xshape2.png", MsoTriState.msoFalse, MsoTriState.msoTrue,
                             Xcenter2 - spc2.Width / 2, Ycenter2 - spc2.Height / 2, spc2.Width, spc2.Height);
                     }
                     bmp2.Dispose();
-                    System.IO.File.Delete(presPath + "xshape_1.png");
-                    System.IO.File.Delete(presPath + "xshape2.png");
+                    System.IO.File.Delete(tempPath + "xshape_1.png");
+                    System.IO.File.Delete(tempPath + "xshape2.png");
                     spc2.Delete();
                 }
             }
             bmp1.Dispose();
-            System.IO.File.Delete(presPath + "xshape.png");
+            System.IO.File.Delete(tempPath + "xshape.png");
         }
 
         /// <summary>
@@ -439,7 +439,7 @@ namespace OneKeyTools
         /// overlap width, overlap height, left and top of the overlap inside bmp0, then left and
         /// top inside bmp1. Returns null if any step throws.
         /// </summary>
-        public static int[] ImageSize(Shape npic0, Shape npic1, Bitmap bmp0, Bitmap bmp1)
+        public static int[] OverlapArea(Shape npic0, Shape npic1, Bitmap bmp0, Bitmap bmp1)
         {
             try
             {
@@ -531,14 +531,14 @@ namespace OneKeyTools
                     top1 = 0;
 
                 }
-                int[] FootSize = new int[6];
-                FootSize[0] = Width0;
-                FootSize[1] = Height0;
-                FootSize[2] = left0;
-                FootSize[3] = top0;
-                FootSize[4] = left1;
-                FootSize[5] = top1;
-                return FootSize;
+                int[] overlap = new int[6];
+                overlap[0] = Width0;
+                overlap[1] = Height0;
+                overlap[2] = left0;
+                overlap[3] = top0;
+                overlap[4] = left1;
+                overlap[5] = top1;
+                return overlap;
             }
             catch
             {
@@ -580,7 +580,7 @@ namespace OneKeyTools
         {
             Selection selection = app.ActiveWindow.Selection;
             Slide slide = app.ActiveWindow.View.Slide;
-            string presPath = System.IO.Path.GetTempPath();
+            string tempPath = System.IO.Path.GetTempPath();
             if (selection.Type == PpSelectionType.ppSelectionNone || selection.ShapeRange.Count < 2)
             {
                 WinForms.MessageBox.Show("至少选择两张图片");
@@ -614,8 +614,8 @@ namespace OneKeyTools
                         spc1.Left = Xcenter - spc1.Width / 2;
                         spc1.Top = Ycenter - spc1.Height / 2;
                     }
-                    spc1.Export(presPath + "xshape.png", PpShapeFormat.ppShapeFormatPNG, 0, 0, PpExportMode.ppRelativeToSlide);
-                    bmp1 = new Bitmap(presPath + "xshape.png");
+                    spc1.Export(tempPath + "xshape.png", PpShapeFormat.ppShapeFormatPNG, 0, 0, PpExportMode.ppRelativeToSlide);
+                    bmp1 = new Bitmap(tempPath + "xshape.png");
                     bmp1 = ResizeImage(bmp1, spc1.Width, spc1.Height);
                 }
                 else
@@ -631,10 +631,10 @@ namespace OneKeyTools
                         spc2.Top = Ycenter2 - spc2.Height / 2;
                         srg[i].Delete();
                     }
-                    spc2.Export(presPath + "xshape_1.png", PpShapeFormat.ppShapeFormatPNG, 0, 0, PpExportMode.ppRelativeToSlide);
-                    Bitmap bmp2 = new Bitmap(presPath + "xshape_1.png");
+                    spc2.Export(tempPath + "xshape_1.png", PpShapeFormat.ppShapeFormatPNG, 0, 0, PpExportMode.ppRelativeToSlide);
+                    Bitmap bmp2 = new Bitmap(tempPath + "xshape_1.png");
                     bmp2 = ResizeImage(bmp2, spc2.Width, spc2.Height);
-                    int[] pxl = ImageSize(spc1, spc2, bmp1, bmp2); // 重叠区域坐标
+                    int[] pxl = OverlapArea(spc1, spc2, bmp1, bmp2); // 重叠区域坐标
                     if (pxl[0] == -1)
                     {
                         if (cnt < 3)
@@ -642,7 +642,7 @@ namespace OneKeyTools
                             WinForms.MessageBox.Show("两张照片没有重合部分");
                         }
                         bmp2.Dispose();
-                        System.IO.File.Delete(presPath + "xshape_1.png");
+                        System.IO.File.Delete(tempPath + "xshape_1.png");
                         continue;
                     }
                     int width = pxl[0];
@@ -654,7 +654,7 @@ namespace OneKeyTools
                     int flag = OneKeyTools.Properties.Settings.Default.PicMix;
                     if (flag == 1)
                     {
-                        this.bmp2 = new Bitmap(bmp2.Width, bmp2.Height);
+                        this.blendBmp = new Bitmap(bmp2.Width, bmp2.Height);
                         for (int j = 0; j < width; j++)
                         {
                             for (int k = 0; k < height; k++)
@@ -676,14 +676,14 @@ namespace OneKeyTools
                                     if (r1 > 255) r1 = 255;
                                     if (g1 > 255) g1 = 255;
                                     if (b1 > 255) b1 = 255;
-                                    this.bmp2.SetPixel(left2 + j, top2 + k, Color.FromArgb(a1, r1, g1, b1));
+                                    this.blendBmp.SetPixel(left2 + j, top2 + k, Color.FromArgb(a1, r1, g1, b1));
                                 }
                             }
                         }
-                        this.bmp2.Save(presPath + "xshape2.png");
-                        slide.Shapes.AddPicture(presPath + "xshape2.png", MsoTriState.msoFalse, MsoTriState.msoTrue,
+                        this.blendBmp.Save(tempPath + "xshape2.png");
+                        slide.Shapes.AddPicture(tempPath + "xshape2.png", MsoTriState.msoFalse, MsoTriState.msoTrue,
                         Xcenter2 - spc2.Width / 2, Ycenter2 - spc2.Height / 2, spc2.Width, spc2.Height);
-                        this.bmp2.Dispose();
+                        this.blendBmp.Dispose();
                     }
                     else
                     {
@@ -708,18 +708,18 @@ namespace OneKeyTools
                                 }
                             }
                         }
-                        bmp2.Save(presPath + "xshape2.png");
-                        slide.Shapes.AddPicture(presPath + "xshape2.png", MsoTriState.msoFalse, MsoTriState.msoTrue,
+                        bmp2.Save(tempPath + "xshape2.png");
+                        slide.Shapes.AddPicture(tempPath + "xshape2.png", MsoTriState.msoFalse, MsoTriState.msoTrue,
                             Xcenter2 - spc2.Width / 2, Ycenter2 - spc2.Height / 2, spc2.Width, spc2.Height);
                     }
                     bmp2.Dispose();
-                    System.IO.File.Delete(presPath + "xshape_1.png");
-                    System.IO.File.Delete(presPath + "xshape2.png");
+                    System.IO.File.Delete(tempPath + "xshape_1.png");
+                    System.IO.File.Delete(tempPath + "xshape2.png");
                     spc2.Delete();
                 }
             }
             bmp1.Dispose();
-            System.IO.File.Delete(presPath + "xshape.png");
+            System.IO.File.Delete(tempPath + "xshape.png");
         }
     }
 }

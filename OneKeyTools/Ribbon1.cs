@@ -14,7 +14,7 @@ namespace OneKeyTools
     {
         private OK_About aboutForm = null;
         private Microsoft.Office.Interop.PowerPoint.Application app;
-        private System.Drawing.Bitmap bmp2;
+        private System.Drawing.Bitmap blendBmp;
 
         /// <summary>
         /// RGB (each 0–255) to HSL packed as h + s*256 + l*65536, with h, s and l each on 0–255.

@@ -49,14 +49,14 @@ namespace OneKeyTools.Tests
         }
 
         [Fact]
-        public void ImageSizeFindsOverlapOfResizedImages()
+        public void OverlapAreaFindsOverlapOfResizedImages()
         {
             Bitmap a = Ribbon1.ResizeImage(new Bitmap(50, 20), 100.8f, 100.2f);
             Assert.Equal(new Size(100, 100), a.Size);
             AddInHost host = new AddInHost("slide", "shape name=\"A\" left=100 top=100 width=100 height=100", "shape name=\"L\" left=60 top=120 width=80 height=60",
                 "shape name=\"I\" left=110 top=110 width=80 height=60", "shape name=\"R\" left=160 top=180 width=80 height=60",
                 "shape name=\"S\" left=80 top=80 width=140 height=140", "shape name=\"N\" left=200 top=100 width=80 height=60");
-            Func<string, int[]> size = n => Ribbon1.ImageSize(host.Shape("A"), host.Shape(n), a, new Bitmap((int)host.Shape(n).Width, (int)host.Shape(n).Height));
+            Func<string, int[]> size = n => Ribbon1.OverlapArea(host.Shape("A"), host.Shape(n), a, new Bitmap((int)host.Shape(n).Width, (int)host.Shape(n).Height));
             Assert.Equal(new[] { 40, 60, 0, 20, 40, 0 }, size("L"));
             Assert.Equal(new[] { 80, 60, 10, 10, 0, 0 }, size("I"));
             Assert.Equal(new[] { 40, 20, 60, 80, 0, 0 }, size("R"));
