@@ -49,27 +49,27 @@ public void button129_Click(object sender, RibbonControlEventArgs e)
                 for (int k = 1; k < nSubNode; k++) {
                     // Points[1, 1] is the node's X and Points[1, 2] its Y; the X is written back
                     // unchanged, so only the height moves.
-                    float topR = pSubShape.Nodes[k].Points[1, 1];
-                    float topL = pSubShape.Nodes[k].Points[1, 2];
-                    float bottomR = pSubShape.Nodes[k + 1].Points[1, 1];
-                    float bottomL = pSubShape.Nodes[k + 1].Points[1, 2];
+                    float x1 = pSubShape.Nodes[k].Points[1, 1];
+                    float y1 = pSubShape.Nodes[k].Points[1, 2];
+                    float x2 = pSubShape.Nodes[k + 1].Points[1, 1];
+                    float y2 = pSubShape.Nodes[k + 1].Points[1, 2];
                     // Example: Y values 100 and 107 differ by 7, so the second node moves to 100;
                     // 100 and 110 differ by exactly 10 and stay.
-                    if (Math.Abs(topL - bottomL) < 10)
+                    if (Math.Abs(y1 - y2) < 10)
                     {
-                        pSubShape.Nodes.SetPosition(k + 1, bottomR, topL);
+                        pSubShape.Nodes.SetPosition(k + 1, x2, y1);
                     }
                 }
             }
         }
         int nNodeCount = pcurShape.Nodes.Count;
         for (int j = 1; j < nNodeCount; j++) {
-            float topR = pcurShape.Nodes[j].Points[1, 1];
-            float topL = pcurShape.Nodes[j].Points[1, 2];
-            float bottomR = pcurShape.Nodes[j + 1].Points[1, 1];
-            float bottomL = pcurShape.Nodes[j + 1].Points[1, 2];
-            if (Math.Abs(topL - bottomL) < 10) {
-                pcurShape.Nodes.SetPosition(j + 1, bottomR, topL);
+            float x1 = pcurShape.Nodes[j].Points[1, 1];
+            float y1 = pcurShape.Nodes[j].Points[1, 2];
+            float x2 = pcurShape.Nodes[j + 1].Points[1, 1];
+            float y2 = pcurShape.Nodes[j + 1].Points[1, 2];
+            if (Math.Abs(y1 - y2) < 10) {
+                pcurShape.Nodes.SetPosition(j + 1, x2, y1);
             }
         }
     }
