@@ -37,10 +37,9 @@ namespace OneKeyTools {
                 }
                 int rotatedCount = 0;
                 for (int j = 1; j <= Count; j++) {
-                    Shape shape;
                     // Take the shape from the range, which also holds shapes picked inside a group
                     // that a slide-level lookup by name cannot reach.
-                    shape = shapes[j];
+                    Shape shape = shapes[j];
                     if (shape.Rotation != 0f) {
                         rotatedCount++;
                     }
@@ -101,7 +100,7 @@ namespace OneKeyTools {
                 }
                 // Give each shape back its original name. The range and ShapeNames line up by
                 // index.
-                for (int j = 0; j < ShapeNames.Count<string>(); j++) {
+                for (int j = 0; j < ShapeNames.Count; j++) {
                     shapes[j + 1].Name = ShapeNames[j];
                 }
                 // The crop math assumes no rotation, so rotated shapes are only counted and
@@ -136,8 +135,7 @@ namespace OneKeyTools {
                 }
                 int rotatedCount = 0;
                 for (int j = 1; j <= Count; j++) {
-                    Shape shape;
-                    shape = shapes[j];
+                    Shape shape = shapes[j];
                     if (shape.Rotation != 0f) {
                         rotatedCount++;
                     }
@@ -152,11 +150,11 @@ namespace OneKeyTools {
                     duplicate.TextFrame2.ThreeD.RotationZ = 0f;
                     // The extrusion colour follows the box fill only when the fill is visible.
                     // Otherwise it stays 0.
-                    int rGB = 0;
+                    int rgb = 0;
                     if (duplicate.Fill.Visible == MsoTriState.msoTrue) {
-                        rGB = duplicate.Fill.ForeColor.RGB;
+                        rgb = duplicate.Fill.ForeColor.RGB;
                     }
-                    duplicate.TextFrame2.ThreeD.ExtrusionColor.RGB = rGB;
+                    duplicate.TextFrame2.ThreeD.ExtrusionColor.RGB = rgb;
                     duplicate.TextFrame2.ThreeD.BevelBottomType = MsoBevelType.msoBevelNone;
                     duplicate.TextFrame2.ThreeD.BevelTopType = MsoBevelType.msoBevelNone;
                     duplicate.TextFrame2.ThreeD.Depth = 1500f;
@@ -174,7 +172,7 @@ namespace OneKeyTools {
                     duplicate.Delete();
                 }
                 // Give each shape back its original name, matched by index.
-                for (int j = 0; j < ShapeNames.Count<string>(); j++) {
+                for (int j = 0; j < ShapeNames.Count; j++) {
                     shapes[j + 1].Name = ShapeNames[j];
                 }
                 if (rotatedCount != 0) {
@@ -350,8 +348,7 @@ namespace OneKeyTools {
                         line2.Line.ForeColor.RGB = 0xffffff;
                     }
                 } else {
-                    int foreColor = 0;
-                    foreColor = shape.Fill.ForeColor.RGB;
+                    int foreColor = shape.Fill.ForeColor.RGB;
                     // PowerPoint packs colours with red in the lowest byte, so 0x0000FF is pure
                     // red.
                     int red = foreColor % 0x100;
@@ -464,8 +461,7 @@ namespace OneKeyTools {
                 } else {
                     // The colour handling matches button86: unpack the red-low RGB value, convert
                     // it to HSL, and flip the lightness to 0 or 255 around 200.
-                    int foreColor = 0;
-                    foreColor = shape.Fill.ForeColor.RGB;
+                    int foreColor = shape.Fill.ForeColor.RGB;
                     int red = foreColor % 0x100;
                     int green = (foreColor / 0x100) % 0x100;
                     int blue = ((foreColor / 0x100) / 0x100) % 0x100;
