@@ -90,7 +90,7 @@ namespace OneKeyTools
                         // Activate so the clipboard still holds the table here.
                         sheet.Paste();// 粘贴
 
-                        //4. 求开始单元格和最后单元格的字符引用，并生成选取范围的地址
+                        //求开始单元格和最后单元格的字符引用，并生成选取范围的地址
                         selectRange = sheet.Cells[rows, cols];
                         // The bottom-right cell of the pasted block is taken from the table's row
                         // and column counts. A 3 x 4 table gives the cell at row 3, column 4, so
@@ -118,7 +118,7 @@ namespace OneKeyTools
             }
             else
             {
-                #region 十多个ifs
+                #region 选中幻灯片
                 // Slide selection: every table on each selected slide is converted, and its chart
                 // is added to the same slide.
                 if (selection.Type == PpSelectionType.ppSelectionSlides)
@@ -182,7 +182,7 @@ namespace OneKeyTools
 
                                 sheet.Paste();// 粘贴
 
-                                //4. 求开始单元格和最后单元格的字符引用，并生成选取范围的地址
+                                //求开始单元格和最后单元格的字符引用，并生成选取范围的地址
                                 selectRange = sheet.Cells[rows, cols];
                                 selectAddress = selectRange.Address[rows, cols, Excel.XlReferenceStyle.xlA1];
 
@@ -259,10 +259,10 @@ namespace OneKeyTools
                             DirectoryInfo dir = new DirectoryInfo(folderPath);
                             int count2 = dir.GetFiles().Length;
                             // This starts at the number of files already in the folder plus
-                            // one, whatever i is, and moves past any number an earlier export
+                            // one, and moves past any number an earlier export
                             // still holds. With 3 files present the chart is saved as name_4, so
                             // each export takes the next free number and overwrites none.
-                            int index = (count2 + i) - i + 1;
+                            int index = count2 + 1;
                             while (File.Exists(folderPath + pptName + "_" + index + ".png"))
                                 index++;
                             string name = pptName + "_" + index;
@@ -313,7 +313,7 @@ namespace OneKeyTools
                                 // Same as the shape case: the index is the folder's file count
                                 // plus one, read again before every export so that charts exported
                                 // in this loop also count.
-                                int index = (count2 + i) - i + 1;
+                                int index = count2 + 1;
                                 while (File.Exists(folderPath2 + pptName2 + "_" + index + ".png"))
                                     index++;
                                 string name = pptName2 + "_" + index;
@@ -384,7 +384,7 @@ namespace OneKeyTools
                             // The folder's file count plus one, or the next number that no
                             // file holds. With 3 files already present this chart becomes
                             // name_4.jpg.
-                            int index = (count2 + i) - i + 1;
+                            int index = count2 + 1;
                             while (File.Exists(folderPath + pptName + "_" + index + ".jpg"))
                                 index++;
                             string name = pptName + "_" + index;
@@ -430,7 +430,7 @@ namespace OneKeyTools
                                 int count2 = dir.GetFiles().Length;
                                 // The file count is read again for each chart, so every export in
                                 // this loop moves the next index up by one.
-                                int index = (count2 + i) - i + 1;
+                                int index = count2 + 1;
                                 while (File.Exists(folderPath2 + pptName2 + "_" + index + ".jpg"))
                                     index++;
                                 string name = pptName2 + "_" + index;
