@@ -541,7 +541,7 @@ public partial class Ribbon1 : RibbonBase
         public void button31_Click(object sender, RibbonControlEventArgs e)
         {
             PowerPoint.Selection sel = app.ActiveWindow.Selection;
-            PowerPoint.Slide myslide = (PowerPoint.Slide)app.ActiveWindow.View.Slide;
+            PowerPoint.Slide myslide = app.ActiveWindow.View.Slide;
             if (sel.Type == PowerPoint.PpSelectionType.ppSelectionNone)
             {
                 MessageBox.Show("请选中至少1个文本框");
@@ -559,7 +559,7 @@ public partial class Ribbon1 : RibbonBase
                 string contstr = thsShape.TextEffect.Text;
                 if (contstr.Contains("\r") || contstr.Contains("\v"))
                 {
-                    string[] sArray = contstr.Split(char.Parse("\r"), char.Parse("\v")).ToArray();
+                    string[] sArray = contstr.Split('\r', '\v');
                     int length = sArray.Count();
                     thsShape.PickUp();
                     for (int i = 1; i <= length; i++)
@@ -581,7 +581,7 @@ public partial class Ribbon1 : RibbonBase
         public void button32_Click(object sender, RibbonControlEventArgs e)
         {
             PowerPoint.Selection sel = app.ActiveWindow.Selection;
-            PowerPoint.Slide myslide = (PowerPoint.Slide)app.ActiveWindow.View.Slide;
+            PowerPoint.Slide myslide = app.ActiveWindow.View.Slide;
             if (sel.Type == PowerPoint.PpSelectionType.ppSelectionNone)
             {
                 MessageBox.Show("请选中要合并的文本框，或者幻灯片");
@@ -661,11 +661,11 @@ public partial class Ribbon1 : RibbonBase
                 }
             }
         }
-        //为文本内容添加动画
+        //把文本拆为单字
         public void button33_Click(object sender, RibbonControlEventArgs e)
         {
             PowerPoint.Selection sel = app.ActiveWindow.Selection;
-            PowerPoint.Slide myslide = (PowerPoint.Slide)app.ActiveWindow.View.Slide;
+            PowerPoint.Slide myslide = app.ActiveWindow.View.Slide;
             if (sel.Type == PowerPoint.PpSelectionType.ppSelectionNone)
             {
                 MessageBox.Show("请选中至少1个文本框");
@@ -704,6 +704,6 @@ public partial class Ribbon1 : RibbonBase
 
 
 
-    }
         #endregion
+    }
 }
