@@ -233,7 +233,7 @@ namespace OneKeyTools
                 // The names of the new rectangles are collected so they can all be selected
                 // together at the end. The array holds one slot per source shape, and index i
                 // lands at i-1.
-                string[] sk = new string[shapeRange.Count];
+                string[] names = new string[shapeRange.Count];
                 for (int i = 1; i <= shapeRange.Count; i++)
                 {
                     Microsoft.Office.Interop.PowerPoint.Shape shape = shapeRange[i];
@@ -250,11 +250,11 @@ namespace OneKeyTools
                     }
                     s.Line.Weight = 0;
                     s.Rotation = shape.Rotation;
-                    sk[i - 1] = s.Name;
+                    names[i - 1] = s.Name;
                 }
                 // Selecting the new covers by name makes them the working selection after the
                 // click.
-                slide.Shapes.Range(sk).Select(Microsoft.Office.Core.MsoTriState.msoTrue);
+                slide.Shapes.Range(names).Select(Microsoft.Office.Core.MsoTriState.msoTrue);
             }
             else
             {
@@ -357,31 +357,31 @@ namespace OneKeyTools
                 {
                     shapeRange = selection.ChildShapeRange;
                 }
-                string[] sk = new string[shapeRange.Count];
+                string[] names = new string[shapeRange.Count];
                 for (int i = 1; i <= shapeRange.Count; i++)
                 {
                     Microsoft.Office.Interop.PowerPoint.Shape shape = shapeRange[i];
                     // The circle's diameter is the shorter side of the source box. For example, a
                     // 200x80 shape gets an 80x80 circle at the same top-left corner, so it stays
                     // inside the box along the short side.
-                    float holder = 0;
+                    float diameter = 0;
                     if(shape.Width>=shape.Height)
                     {
-                        holder = shape.Height;
+                        diameter = shape.Height;
                     }else
                     {
-                        holder = shape.Width;
+                        diameter = shape.Width;
                     }
                     Microsoft.Office.Interop.PowerPoint.Shape s = slide.Shapes.AddShape(Microsoft.Office.Core.MsoAutoShapeType.msoShapeOval,
-                        shape.Left, shape.Top, holder, holder);
+                        shape.Left, shape.Top, diameter, diameter);
                     if (s.Line.Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
                     {
                         s.Line.Visible = Microsoft.Office.Core.MsoTriState.msoFalse;
                     }
                     s.Line.Weight = 0;
-                    sk[i - 1] = s.Name;
+                    names[i - 1] = s.Name;
                 }
-                slide.Shapes.Range(sk).Select(Microsoft.Office.Core.MsoTriState.msoTrue);
+                slide.Shapes.Range(names).Select(Microsoft.Office.Core.MsoTriState.msoTrue);
             }
             else
             {
