@@ -28,12 +28,12 @@ namespace OneKeyTools
             {
                 // Indexes into the characters and shapes below are 1-based, as the Office interop
                 // collections require.
-                TextRange TextRange1 = selection.TextRange;
+                TextRange textRange = selection.TextRange;
                 // The LINQ Count() counts UTF-16 chars in the text string. That count sets both
                 // the last index read and the number of steps.
-                int Total_Char_Count = TextRange1.Text.Count();
-                int start_color = TextRange1.Characters(1, -1).Font.Color.RGB;//起始字体颜色
-                int stop_color = TextRange1.Characters(Total_Char_Count, -1).Font.Color.RGB;//结束字体颜色
+                int Total_Char_Count = textRange.Text.Count();
+                int start_color = textRange.Characters(1, -1).Font.Color.RGB;//起始字体颜色
+                int stop_color = textRange.Characters(Total_Char_Count, -1).Font.Color.RGB;//结束字体颜色
 
                 // The RGB value packs red in the low byte, then green, then blue. For example,
                 // 65280 gives r=0, g=255, b=0.
@@ -78,7 +78,7 @@ namespace OneKeyTools
                         {
                             int sub_color_s_value = start_s + (i - 1) * color_s_sub;
                             int color_value = Hsl2Rgb(start_h, sub_color_s_value, start_l);
-                            TextRange1.Characters(i, -1).Font.Color.RGB = color_value;
+                            textRange.Characters(i, -1).Font.Color.RGB = color_value;
                         }
                     }
                     else//如果相差颜色梯度小于字数间隔，比如8个字间有7个空格，第一个和第八个相减可以小于等于7，那么就重复赋值2个
@@ -108,30 +108,30 @@ namespace OneKeyTools
                             // moves down from start_s.
                             int sub_color_s_value = start_s + repeat_offset;
                             int color_value = Hsl2Rgb(start_h, sub_color_s_value, start_l);
-                            TextRange1.Characters(i, -1).Font.Color.RGB = color_value;
+                            textRange.Characters(i, -1).Font.Color.RGB = color_value;
                         }
                     }
                 }
             }
             else if (selection.Type == PpSelectionType.ppSelectionShapes && (selection.ShapeRange[1].Type == MsoShapeType.msoGroup && selection.ShapeRange.Count == 1 || (selection.ShapeRange[1].Type == MsoShapeType.msoFreeform || selection.ShapeRange[1].Type == MsoShapeType.msoAutoShape || selection.ShapeRange[1].Type == MsoShapeType.msoPicture || selection.ShapeRange[1].Type == MsoShapeType.msoLine) && selection.ShapeRange.Count >= 3))//如果选中的是件形状
             {
-                ShapeRange ShapeRange1 = selection.ShapeRange;
+                ShapeRange shapeRange = selection.ShapeRange;
                 // When shapes inside a group are selected, those child shapes replace the
                 // top-level range.
                 if (selection.HasChildShapeRange)//选中组合时
                 {
-                    ShapeRange1 = selection.ChildShapeRange;//子形状
+                    shapeRange = selection.ChildShapeRange;//子形状
                 }
-                int Total_Shape_Count = ShapeRange1.Count;
+                int Total_Shape_Count = shapeRange.Count;
                 // A single selected group is spread over its own items, in GroupItems order.
-                if (Total_Shape_Count == 1 && ShapeRange1[1].Type == MsoShapeType.msoGroup)//选中组合时有且只有一个组合，则操作子形状
+                if (Total_Shape_Count == 1 && shapeRange[1].Type == MsoShapeType.msoGroup)//选中组合时有且只有一个组合，则操作子形状
                 {
                     // At least three items are needed so that one lies between the first and last.
-                    if (ShapeRange1[1].GroupItems.Count >= 3)
+                    if (shapeRange[1].GroupItems.Count >= 3)
                     {
-                        Total_Shape_Count = ShapeRange1[1].GroupItems.Count;
-                        Shape first_shape = ShapeRange1[1].GroupItems[1];
-                        Shape last_shape = ShapeRange1[1].GroupItems[Total_Shape_Count];
+                        Total_Shape_Count = shapeRange[1].GroupItems.Count;
+                        Shape first_shape = shapeRange[1].GroupItems[1];
+                        Shape last_shape = shapeRange[1].GroupItems[Total_Shape_Count];
                         int start_color = 0;
                         int stop_color = 0;
                         // The fill colour is read only when both ends are autoshapes, freeforms or
@@ -191,7 +191,7 @@ namespace OneKeyTools
                                     {
                                         int sub_color_s_value = start_s + (i - 1) * color_s_sub;
                                         int color_value = Hsl2Rgb(start_h, sub_color_s_value, start_l);
-                                        ShapeRange1[1].GroupItems[i].Fill.ForeColor.RGB = color_value;
+                                        shapeRange[1].GroupItems[i].Fill.ForeColor.RGB = color_value;
                                     }
                                 }
                                 if ((first_shape.Type == MsoShapeType.msoLine && last_shape.Type == MsoShapeType.msoLine) || (first_shape.Fill.Visible == MsoTriState.msoFalse && first_shape.Line.Visible == MsoTriState.msoTrue && last_shape.Fill.Visible == MsoTriState.msoFalse && last_shape.Line.Visible == MsoTriState.msoTrue))
@@ -202,7 +202,7 @@ namespace OneKeyTools
                                     {
                                         int sub_color_s_value = start_s + (i - 1) * color_s_sub;
                                         int color_value = Hsl2Rgb(start_h, sub_color_s_value, start_l);
-                                        ShapeRange1[1].GroupItems[i].Line.ForeColor.RGB = color_value;
+                                        shapeRange[1].GroupItems[i].Line.ForeColor.RGB = color_value;
                                     }
                                 }
                             }
@@ -230,7 +230,7 @@ namespace OneKeyTools
                                         }
                                         int sub_color_s_value = start_s + repeat_offset;
                                         int color_value = Hsl2Rgb(start_h, sub_color_s_value, start_l);
-                                        ShapeRange1[1].GroupItems[i].Fill.ForeColor.RGB = color_value;
+                                        shapeRange[1].GroupItems[i].Fill.ForeColor.RGB = color_value;
                                     }
                                 }
                                 if ((first_shape.Type == MsoShapeType.msoLine && last_shape.Type == MsoShapeType.msoLine) || (first_shape.Fill.Visible == MsoTriState.msoFalse && first_shape.Line.Visible == MsoTriState.msoTrue && last_shape.Fill.Visible == MsoTriState.msoFalse && last_shape.Line.Visible == MsoTriState.msoTrue))
@@ -253,7 +253,7 @@ namespace OneKeyTools
                                         }
                                         int sub_color_s_value = start_s + repeat_offset;
                                         int color_value = Hsl2Rgb(start_h, sub_color_s_value, start_l);
-                                        ShapeRange1[1].GroupItems[i].Line.ForeColor.RGB = color_value;
+                                        shapeRange[1].GroupItems[i].Line.ForeColor.RGB = color_value;
                                     }
                                 }
                             }
@@ -271,8 +271,8 @@ namespace OneKeyTools
                 {
                     // Several shapes, or child shapes of a group: the ends are the first and last
                     // items of the range as they are ordered in the selection.
-                    Shape first_shape = ShapeRange1[1];
-                    Shape last_shape = ShapeRange1[Total_Shape_Count];
+                    Shape first_shape = shapeRange[1];
+                    Shape last_shape = shapeRange[Total_Shape_Count];
                     int start_color = 0;
                     int stop_color = 0;
                     if ((first_shape.Type == MsoShapeType.msoAutoShape || first_shape.Type == MsoShapeType.msoFreeform || first_shape.Type == MsoShapeType.msoPicture) && first_shape.Fill.Visible == MsoTriState.msoTrue && (last_shape.Type == MsoShapeType.msoAutoShape || last_shape.Type == MsoShapeType.msoFreeform || last_shape.Type == MsoShapeType.msoPicture) && last_shape.Fill.Visible == MsoTriState.msoTrue)
@@ -325,9 +325,9 @@ namespace OneKeyTools
                                 {
                                     int sub_color_s_value = start_s + (i - 1) * color_s_sub;
                                     int color_value = Hsl2Rgb(start_h, sub_color_s_value, start_l);
-                                    // ShapeRange1 is indexed directly here, unlike the group
+                                    // shapeRange is indexed directly here, unlike the group
                                     // branch, which goes through GroupItems.
-                                    ShapeRange1[i].Fill.ForeColor.RGB = color_value;
+                                    shapeRange[i].Fill.ForeColor.RGB = color_value;
                                 }
                             }
                             if ((first_shape.Type == MsoShapeType.msoLine && last_shape.Type == MsoShapeType.msoLine) || (first_shape.Fill.Visible == MsoTriState.msoFalse && first_shape.Line.Visible == MsoTriState.msoTrue && last_shape.Fill.Visible == MsoTriState.msoFalse && last_shape.Line.Visible == MsoTriState.msoTrue))
@@ -336,7 +336,7 @@ namespace OneKeyTools
                                 {
                                     int sub_color_s_value = start_s + (i - 1) * color_s_sub;
                                     int color_value = Hsl2Rgb(start_h, sub_color_s_value, start_l);
-                                    ShapeRange1[i].Line.ForeColor.RGB = color_value;
+                                    shapeRange[i].Line.ForeColor.RGB = color_value;
                                 }
                             }
                         }
@@ -366,7 +366,7 @@ namespace OneKeyTools
                                     // passes stop_s in this branch.
                                     int sub_color_s_value = start_s + repeat_offset;
                                     int color_value = Hsl2Rgb(start_h, sub_color_s_value, start_l);
-                                    ShapeRange1[i].Fill.ForeColor.RGB = color_value;
+                                    shapeRange[i].Fill.ForeColor.RGB = color_value;
                                 }
                             }
                             if ((first_shape.Type == MsoShapeType.msoLine && last_shape.Type == MsoShapeType.msoLine) || (first_shape.Fill.Visible == MsoTriState.msoFalse && first_shape.Line.Visible == MsoTriState.msoTrue && last_shape.Fill.Visible == MsoTriState.msoFalse && last_shape.Line.Visible == MsoTriState.msoTrue))
@@ -389,7 +389,7 @@ namespace OneKeyTools
                                     }
                                     int sub_color_s_value = start_s + repeat_offset;
                                     int color_value = Hsl2Rgb(start_h, sub_color_s_value, start_l);
-                                    ShapeRange1[i].Line.ForeColor.RGB = color_value;
+                                    shapeRange[i].Line.ForeColor.RGB = color_value;
                                 }
                             }
                         }
