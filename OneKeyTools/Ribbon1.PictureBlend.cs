@@ -99,12 +99,12 @@ namespace OneKeyTools
                     int top1 = pxl[3];
                     int left2 = pxl[4];
                     int top2 = pxl[5];
-                    int flag = OneKeyTools.Properties.Settings.Default.PicMix;
+                    int picMix = OneKeyTools.Properties.Settings.Default.PicMix;
                     // When PicMix is 1, the result starts as a fully transparent bitmap, so only
                     // the overlap survives. Otherwise the blend is written into the second
                     // picture's own pixels, and the parts outside the overlap keep their original
                     // pixels.
-                    if (flag == 1)
+                    if (picMix == 1)
                     {
                         this.blendBmp = new Bitmap(bmp2.Width, bmp2.Height);
                         for (int j = 0; j < width; j++)
@@ -361,8 +361,8 @@ namespace OneKeyTools
                     int top1 = pxl[3];
                     int left2 = pxl[4];
                     int top2 = pxl[5];
-                    int flag = OneKeyTools.Properties.Settings.Default.PicMix;
-                    if (flag == 1)
+                    int picMix = OneKeyTools.Properties.Settings.Default.PicMix;
+                    if (picMix == 1)
                     {
                         this.blendBmp = new Bitmap(bmp2.Width, bmp2.Height);
                         for (int j = 0; j < width; j++)
@@ -651,8 +651,8 @@ namespace OneKeyTools
                     int top1 = pxl[3];
                     int left2 = pxl[4];
                     int top2 = pxl[5];
-                    int flag = OneKeyTools.Properties.Settings.Default.PicMix;
-                    if (flag == 1)
+                    int picMix = OneKeyTools.Properties.Settings.Default.PicMix;
+                    if (picMix == 1)
                     {
                         this.blendBmp = new Bitmap(bmp2.Width, bmp2.Height);
                         for (int j = 0; j < width; j++)
